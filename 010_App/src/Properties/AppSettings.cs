@@ -1,0 +1,6 @@
+namespace Properties {
+	[System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "9.0.0.0")]
+	internal sealed class AppSettings : System.Configuration.ApplicationSettingsBase {
+		private static AppSettings defaultInstance = (((AppSettings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new AppSettings()))));
+	}
+}

@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+using Super.XHR;
+using Super.Job;
+using Super;
+
+namespace Spider.Config
+{
+    /// <summary>
+    /// Empty class; it declares no members.
+    /// </summary>
+    public class DefaultHandler
+    {
+    }
+}

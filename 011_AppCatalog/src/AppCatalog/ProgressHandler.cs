@@ -1,0 +1,7 @@
+namespace AppCatalog
+{
+    /// <summary>
+    /// Receives progress as plain text.
+    /// </summary>
+    public delegate void ProgressHandler(string data);
+}
