@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
 using System.Security.Principal;
-using AppInterFace;
 
 namespace App.Controls
 {

@@ -151,5 +151,15 @@ namespace App.Controls
 		internal IntPtr WindowHandle { get; }
 
 		internal Rectangle ItemArea { get; }
+
+		/// <summary>
+		/// The drop arrow takes the right edge of the control, one scroll bar wide and the full
+		/// client height.
+		/// </summary>
+		private Rectangle GetDropArrowBounds()
+		{
+			int width = SystemInformation.VerticalScrollBarWidth;
+			return new Rectangle(ClientRectangle.Right - width, ClientRectangle.Top, width, ClientRectangle.Height);
+		}
 	}
 }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Diagnostics.CodeAnalysis;
 using System.Security.Principal;
 using System.Timers;
-using log4net;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 

@@ -253,5 +253,14 @@ namespace App.Controls
 		{
 			UpdateFromList();
 		}
+
+		/// <summary>
+		/// Takes the selection and its text from the inner list.
+		/// </summary>
+		private void UpdateFromList()
+		{
+			SelectedIndex = listBox.SelectedIndex;
+			Text = listBox.Text;
+		}
 	}
 }

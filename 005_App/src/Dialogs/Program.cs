@@ -96,8 +96,8 @@ namespace App.Dialogs
                 AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(OnUnhandledException);
                 AppDomain.CurrentDomain.SetData("vrf", "free");
 
-                string dataConfigPath = AppState.Paths.DataPath + "config.db3";
-                string baseConfigPath = AppState.Paths.BasePath + "config.db3";
+                string dataConfigPath = AppConfig.Paths.DataPath + "config.db3";
+                string baseConfigPath = AppConfig.Paths.BasePath + "config.db3";
                 // An empty data copy is deleted so the next step can restore it from the base
                 // copy.
                 if (File.Exists(dataConfigPath) && new FileInfo(dataConfigPath).Length == 0)
@@ -117,7 +117,7 @@ namespace App.Dialogs
                 
                 //写入版本文件
                 string versionFilePath =
-                    AppState.Paths.BasePath + "PlatformVersion.txt";
+                    AppConfig.Paths.BasePath + "PlatformVersion.txt";
                 // Dots are stripped from the version number, so version 1.2.3 with build name X is
                 // written as "123|X". This happens even when another instance is already running.
                 Lv.IO.SaveFile(versionFilePath, Shell.ProductInfo.VersionNumber.Replace(".", "") + "|" + Shell.ProductInfo.BuildName);
@@ -198,9 +198,9 @@ namespace App.Dialogs
 
                 try
                 {
-                    if (!Directory.Exists(AppState.Paths.TempPath))
+                    if (!Directory.Exists(AppConfig.Paths.TempPath))
                     {
-                        Directory.CreateDirectory(AppState.Paths.TempPath);
+                        Directory.CreateDirectory(AppConfig.Paths.TempPath);
 
                     }
                 }
@@ -208,11 +208,11 @@ namespace App.Dialogs
                 {
                     // If creating the folder under RootPath also fails, the exception reaches the
                     // outer catch and startup stops.
-                    MessageBox.Show("请确认权限，采集器无法创建临时文件目录:" + AppState.Paths.TempPath, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    AppState.Paths.TempPath = AppState.Paths.RootPath + "Temp";
-                    if (!Directory.Exists(AppState.Paths.TempPath))
+                    MessageBox.Show("请确认权限，采集器无法创建临时文件目录:" + AppConfig.Paths.TempPath, "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    AppConfig.Paths.TempPath = AppConfig.Paths.RootPath + "Temp";
+                    if (!Directory.Exists(AppConfig.Paths.TempPath))
                     {
-                        Directory.CreateDirectory(AppState.Paths.TempPath);
+                        Directory.CreateDirectory(AppConfig.Paths.TempPath);
                     }
                 }
 

@@ -1,0 +1,113 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Xml;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Program.Main run as the program: each test starts App.exe in its own copy of the program
+    /// folder. They share one collection, since a running App.exe is taken for a first instance.
+    /// </summary>
+    [Collection("Program")]
+    public class StartTests
+    {
+        [DllImport("User32.dll")]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
+
+        private const int WM_CLOSE = 0x0010;
+
+        private static string DatabaseType(ProgramFolder folder)
+        {
+            XmlDocument document = new XmlDocument();
+            document.Load(folder.Path("Extensions/CalleTec/Database.xml"));
+            XmlNode node = document.DocumentElement.SelectSingleNode("DatabaseType");
+            return node == null ? null : node.InnerText;
+        }
+
+        private static void FillDllCache(ProgramFolder folder, int count)
+        {
+            Directory.CreateDirectory(folder.Path("System/DllCache"));
+            for (int i = 0; i < count; i++)
+            {
+                File.WriteAllText(folder.Path("System/DllCache/" + i + ".dll"), "x");
+            }
+        }
+
+        [Fact]
+        public void Start_PreparesTheProgramFolderAndShowsTheMainWindow()
+        {
+            using (ProgramFolder folder = new ProgramFolder())
+            {
+                Directory.CreateDirectory(folder.Path("Data"));
+                File.WriteAllText(folder.Path("Data/config.db3"), "");
+                File.WriteAllText(folder.Path("Extensions/CalleTec/Database.xml"), "<Database><DatabaseType>MySql</DatabaseType></Database>");
+                FillDllCache(folder, 101);
+
+                Process app = folder.Start();
+
+                Assert.NotEqual(IntPtr.Zero, ProgramFolder.WaitForWindow(app));
+                Assert.Equal(File.ReadAllBytes(folder.Path("Configuration/config.db3")), File.ReadAllBytes(folder.Path("Data/config.db3")));
+                Assert.Equal(Shell.ProductInfo.VersionNumber.Replace(".", "") + "|" + Shell.ProductInfo.BuildName, File.ReadAllText(folder.Path("Configuration/PlatformVersion.txt")));
+                Assert.Equal("Access", DatabaseType(folder));
+                Assert.Empty(Directory.GetFiles(folder.Path("System/DllCache")));
+            }
+        }
+
+        [Fact]
+        public void Start_KeepsALiveConfigAndACacheOfAHundredFiles()
+        {
+            using (ProgramFolder folder = new ProgramFolder())
+            {
+                Directory.CreateDirectory(folder.Path("Data"));
+                File.WriteAllText(folder.Path("Data/config.db3"), "live");
+                File.WriteAllText(folder.Path("Extensions/CalleTec/Database.xml"), "<Database><Other>MySql</Other></Database>");
+                FillDllCache(folder, 100);
+
+                Process app = folder.Start();
+
+                Assert.NotEqual(IntPtr.Zero, ProgramFolder.WaitForWindow(app));
+                Assert.Equal("live", File.ReadAllText(folder.Path("Data/config.db3")));
+                Assert.Null(DatabaseType(folder));
+                Assert.Equal(100, Directory.GetFiles(folder.Path("System/DllCache")).Length);
+            }
+        }
+
+        [Fact]
+        public void SecondStart_HandsOverToTheRunningInstanceAndExits()
+        {
+            using (ProgramFolder folder = new ProgramFolder())
+            {
+                Process first = folder.Start();
+                Assert.NotEqual(IntPtr.Zero, ProgramFolder.WaitForWindow(first));
+                File.Delete(folder.Path("Configuration/PlatformVersion.txt"));
+
+                Process second = folder.Start();
+
+                Assert.True(second.WaitForExit(60000));
+                Assert.Equal(0, second.ExitCode);
+                Assert.True(File.Exists(folder.Path("Configuration/PlatformVersion.txt")));
+                Assert.False(first.HasExited);
+            }
+        }
+
+        [Fact]
+        public void Start_StopsAtAMissingRequiredFile()
+        {
+            using (ProgramFolder folder = new ProgramFolder())
+            {
+                File.Delete(folder.Path("System/zxing.dll"));
+
+                Process app = folder.Start();
+                IntPtr messageBox = ProgramFolder.WaitForWindow(app);
+                Assert.NotEqual(IntPtr.Zero, messageBox);
+                SendMessage(messageBox, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+
+                Assert.True(app.WaitForExit(60000));
+                Assert.NotEqual(0, app.ExitCode);
+            }
+        }
+    }
+}
