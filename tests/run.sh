@@ -1,15 +1,26 @@
 #!/usr/bin/env bash
-# Builds everything and runs the tests under an X display of their own (Xvfb).
+# Builds everything and runs the tests under an X display of their own (Xvfb), with the web
+# stand-in (stubs/Web) as their proxy.
 # Ends with the line "N passed, N failed"; exits non-zero when a test fails.
 set -uo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 log=$(mktemp)
-if ! dotnet build tests/Tests.csproj -nologo -v q > "$log" 2>&1; then
+built=true
+for project in tests/Tests.csproj examples/*/*.csproj; do
+    dotnet build "$project" -nologo -v q >> "$log" 2>&1 || built=false
+done
+if [ "$built" != true ]; then
     cat "$log"
     echo "0 passed, 1 failed"
     exit 1
 fi
+# The outside web sites: the stand-in serves tests/data/web and is reached as the proxy.
+mono stubs/Web/bin/Debug/net48/WebStandIn.exe tests/data/web > "$log.web" 2>&1 &
+web=$!
+trap 'kill $web 2>/dev/null' EXIT
+for i in $(seq 100); do [ -s "$log.web" ] && break; sleep 0.1; done
+export http_proxy="http://127.0.0.1:$(head -1 "$log.web")"
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build -nologo 2>&1 | tee "$log"
 summary=$(grep -E "(Passed|Failed)! +- Failed: +[0-9]+, Passed: +[0-9]+" "$log" | tail -1)
 failed=$(echo "$summary" | sed -E 's/.*Failed: +([0-9]+),.*/\1/')

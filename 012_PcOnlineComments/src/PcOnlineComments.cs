@@ -9,8 +9,6 @@ using DorvaVik;
 using DorvaVik.Api;
 using Super.Parse;
 using System.IO;
-using Super.Model;
-using Super.Bus;
 
 namespace PcOnlineComments
 {
