@@ -15,10 +15,21 @@ if [ "$built" != true ]; then
     echo "0 passed, 1 failed"
     exit 1
 fi
+# MariaDB for the import and job-database tests, reached through APP_TEST_MYSQL.
+if [ -z "${APP_TEST_MYSQL:-}" ]; then
+    db=$(mktemp -d)
+    port=$(python3 -c 'import socket; s=socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
+    mariadb-install-db --user=root --datadir="$db/data" > "$db/install.log" 2>&1
+    mariadbd --user=root --datadir="$db/data" --socket="$db/s.sock" --port="$port" --bind-address=127.0.0.1 > "$db/server.log" 2>&1 &
+    mariadb=$!
+    for i in $(seq 100); do mariadb -uroot --socket="$db/s.sock" -e "select 1" > /dev/null 2>&1 && break; sleep 0.2; done
+    mariadb -uroot --socket="$db/s.sock" -e "CREATE DATABASE t; CREATE USER 'u'@'127.0.0.1' IDENTIFIED BY 'p'; GRANT ALL ON t.* TO 'u'@'127.0.0.1';"
+    export APP_TEST_MYSQL="Server=127.0.0.1;Port=$port;Database=t;Uid=u;Pwd=p;SslMode=None;CharSet=utf8mb4"
+fi
 # The outside web sites: the stand-in serves tests/data/web and is reached as the proxy.
 mono stubs/Web/bin/Debug/net48/WebStandIn.exe tests/data/web > "$log.web" 2>&1 &
 web=$!
-trap 'kill $web 2>/dev/null' EXIT
+trap 'kill $web ${mariadb:-} 2>/dev/null' EXIT
 for i in $(seq 100); do [ -s "$log.web" ] && break; sleep 0.1; done
 export http_proxy="http://127.0.0.1:$(head -1 "$log.web")"
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build -nologo 2>&1 | tee "$log"

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using CloudModels;
 using XunleiMailUpload;
 using KuaiPan.Client;
-using QianNao;
+using QianNaoUpload;
 using Uploading;
 
 namespace CloudUpload

@@ -59,9 +59,9 @@ namespace QianNaoUpload
 				http.Proc();
 				// Success is detected by marker text on the reply page, and the address is taken
 				// from its unescape("...") call.
-				if (http.RawHtml.Contains("点击这里手动复制下载地址"))
+				if (http.ResHtml.Contains("点击这里手动复制下载地址"))
 				{
-					result = Lv.Text.unescape(Lv.Text.GetInsideStr(http.RawHtml, "unescape(\"", "\");"));
+					result = Lv.Text.unescape(Lv.Text.GetInsideStr(http.ResHtml, "unescape(\"", "\");"));
 				}
 				else
 				{
@@ -81,7 +81,7 @@ namespace QianNaoUpload
 			http.Encoding = Encoding.UTF8;
 			http.Address = "http://www.qiannao.com/upload/dzupload.html?userId=" + UserId;
 			http.Proc();
-			return Lv.Text.GetInsideStr(http.RawHtml, "name=\"fileUploadForm\" action=\"", "\"");
+			return Lv.Text.GetInsideStr(http.ResHtml, "name=\"fileUploadForm\" action=\"", "\"");
 		}
 	}
 }

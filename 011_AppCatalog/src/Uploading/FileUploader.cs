@@ -59,10 +59,10 @@ namespace Uploading
 			httpProc.Proc();
 			string str;
 			// Success is judged only by "url" appearing anywhere in the response body.
-			if (httpProc.RawHtml.Contains("url"))
+			if (httpProc.ResHtml.Contains("url"))
 			{
 				// Takes the text between url:' and the next ', in the response.
-				str = Lv.Text.GetInsideStr(httpProc.RawHtml, "url:'", "',");
+				str = Lv.Text.GetInsideStr(httpProc.ResHtml, "url:'", "',");
 			}
 			else
 			{

@@ -132,7 +132,7 @@ namespace XunleiMailUpload
             mHttp.Encoding = System.Text.Encoding.UTF8;
             mHttp.Proc();
 
-            string mContent = mHttp.RawHtml;
+            string mContent = mHttp.ResHtml;
             // A reply without download_url is returned as is, so the caller gets the service text
             // instead of a link.
             if (!mContent.Contains("download_url"))
@@ -140,12 +140,12 @@ namespace XunleiMailUpload
                 return mContent;
             }
 
-            Responses.UploadResult resupload = Newtonsoft.Json.JavaScriptConvert.DeserializeObject<Responses.UploadResult>(mContent);
+            Responses.UploadResult resupload = Newtonsoft.Json.JsonConvert.DeserializeObject<Responses.UploadResult>(mContent);
 
             // Only the first message in the reply is used. An empty Messages list throws here.
-            if (!string.IsNullOrEmpty(resupload.Messages[0].UploadUrl))
+            if (!string.IsNullOrEmpty(resupload.Messages[0].PostUrl))
             {
-                mHttp.Address = resupload.Messages[0].UploadUrl;
+                mHttp.Address = resupload.Messages[0].PostUrl;
                 mHttp.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.31 (KHTML, like Gecko) Chrome/26.0.1410.12 Safari/537.31";
                 mHttp.TimeOut = 30000;
                 mHttp.Encoding = System.Text.Encoding.UTF8;
@@ -176,7 +176,7 @@ namespace XunleiMailUpload
 
                 // Success is recognised only by "handle ok" in the reply. Otherwise the response
                 // HTML is returned in place of a link.
-                if (mHttp.RawHtml.Contains("handle ok"))
+                if (mHttp.ResHtml.Contains("handle ok"))
                 {
                     return resupload.Messages[0].DownloadUrl;
                 }
@@ -202,7 +202,7 @@ namespace XunleiMailUpload
 
             //得到Ip
             re = new System.Text.RegularExpressions.Regex(@"((25[0-5]|2[0-4]\d|1\d\d|[1-9]\d|\d)\.){3}(25[0-5]|2[0-4]\d|1\d\d|[1-9]\d|[1-9])", System.Text.RegularExpressions.RegexOptions.None);
-            System.Text.RegularExpressions.Match m = re.Match(mHttp.RawHtml);
+            System.Text.RegularExpressions.Match m = re.Match(mHttp.ResHtml);
 
             string ip = m.Groups[0].Value;
             return ip;

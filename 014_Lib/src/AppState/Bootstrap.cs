@@ -1,3 +1,5 @@
+using AppConfig;
+
 namespace AppState
 {
     /// <summary>
@@ -6,11 +8,12 @@ namespace AppState
     public static class Bootstrap
     {
         /// <summary>
-        /// Opens the local config database and loads the extensions. Both come with 011_AppCatalog
-        /// (AppConfig.Globals.DbOperator, ExtensionRegistry), which is not in the build yet.
+        /// Opens the local config database, Paths.DataPath + "config.db3", as Globals.DbOperator.
         /// </summary>
         public static void Initialize()
         {
+            Globals.DbOperator = new Lv.Database.SQLite(Paths.DataPath + "config.db3");
+            Globals.DbOperator.Open();
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using AppConfig;
+
 namespace AppState
 {
     /// <summary>
@@ -6,11 +8,15 @@ namespace AppState
     public static class Configurator
     {
         /// <summary>
-        /// Applies AppConfig.XmlSettings (First.xml), saving them on the first run. The settings
-        /// come with 011_AppCatalog, which is not in the build yet.
+        /// Loads the program settings (AppConfig.XmlSettings, First.xml), which the main window
+        /// applies; on the first run, with saveFirstRun, writes them so later runs find them.
         /// </summary>
-        public static void Apply(bool firstRun)
+        public static void Apply(bool saveFirstRun)
         {
+            if (XmlSettings.IsFirstRun && saveFirstRun)
+            {
+                XmlSettings.Instance.SaveSettings();
+            }
         }
     }
 }

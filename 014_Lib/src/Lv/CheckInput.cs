@@ -14,5 +14,13 @@ namespace Lv
         {
             return Regex.IsMatch(text, @"^[+-]?\d+$");
         }
+
+        /// <summary>
+        /// Whether the text is an absolute http or https address.
+        /// </summary>
+        public static bool IsUrl(string text)
+        {
+            return Regex.IsMatch(text, @"^https?://[^\s/?#]+[^\s]*$", RegexOptions.IgnoreCase);
+        }
     }
 }

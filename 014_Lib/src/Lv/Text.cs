@@ -24,6 +24,30 @@ namespace Lv
         }
 
         /// <summary>
+        /// The value escaped for a quoted string literal in Access SQL.
+        /// </summary>
+        public static string accessAddSlash(string value)
+        {
+            return Lv.Database.Static.AccessAddSlash(value);
+        }
+
+        /// <summary>
+        /// A new random file name, without extension.
+        /// </summary>
+        public static string RadomFileNameWithoutExt()
+        {
+            return System.Guid.NewGuid().ToString("N");
+        }
+
+        /// <summary>
+        /// Decodes text escaped as JavaScript's escape() does: %XX and %uXXXX.
+        /// </summary>
+        public static string unescape(string text)
+        {
+            return Regex.Replace(text, "%u([0-9a-fA-F]{4})|%([0-9a-fA-F]{2})", m => ((char)System.Convert.ToInt32(m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value, 16)).ToString());
+        }
+
+        /// <summary>
         /// The text without its HTML tags, with entities decoded.
         /// </summary>
         public static string NoHTML(string html)

@@ -6,8 +6,8 @@ using Speeding.Util;
 namespace Shell
 {
     /// <summary>
-    /// The program's main window. It shows the start page and comes to the front when another
-    /// instance sends it message 1.
+    /// The program's main window. It shows the start page, comes to the front when another
+    /// instance sends it message 1, and minimizes on close when the settings say so.
     /// </summary>
     public class MainForm : Form
     {
@@ -20,6 +20,20 @@ namespace Shell
             StartPosition = FormStartPosition.CenterScreen;
             startPage.Dock = DockStyle.Fill;
             Controls.Add(startPage);
+        }
+
+        /// <summary>
+        /// With the IsMinsizeByClose setting, closing the window minimizes it instead.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing && AppConfig.XmlSettings.Instance.IsMinsizeByClose)
+            {
+                e.Cancel = true;
+                WindowState = FormWindowState.Minimized;
+                return;
+            }
+            base.OnFormClosing(e);
         }
 
         protected override void WndProc(ref Message m)

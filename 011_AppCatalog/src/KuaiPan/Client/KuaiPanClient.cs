@@ -100,7 +100,7 @@ namespace KuaiPan.Client
             String StrJson = getHttpData(GetWithsignUrl(RequestTokenUrl));
             if (StrJson == null)
                 return false;
-            Dictionary<string, object> dicjson = (Dictionary<string, object>)JavaScriptConvert.DeserializeObject(StrJson);
+            Dictionary<string, object> dicjson = JsonConvert.DeserializeObject<Dictionary<string, object>>(StrJson);
             if (dicjson == null)
             {
                 ErrorMessage = "无法获取Token";
@@ -138,7 +138,7 @@ namespace KuaiPan.Client
             String StrJson = getHttpData(GetWithsignUrl(AccessTokenUrl));
             if (StrJson == null)
                 return false;
-            Dictionary<string, object> dicjson = (Dictionary<string, object>)JavaScriptConvert.DeserializeObject(StrJson);
+            Dictionary<string, object> dicjson = JsonConvert.DeserializeObject<Dictionary<string, object>>(StrJson);
             if (dicjson == null)
             {
                 ErrorMessage = "无法获取Token";
@@ -183,7 +183,7 @@ namespace KuaiPan.Client
                 ErrorMessage = StatusMessages.GetHttpStateDescr((HttpStatusCode)H.StatusCode);
                 return null;
             }
-            return H.RawHtml;
+            return H.ResHtml;
         }
         /// <summary>
         /// 判断用户信息是否存在 并获取配额
@@ -195,7 +195,7 @@ namespace KuaiPan.Client
             String StrJson = getHttpData(url);
             if (StrJson == null)
                 return false;
-            Dictionary<string, object> dicjson = (Dictionary<string, object>)JavaScriptConvert.DeserializeObject(StrJson);
+            Dictionary<string, object> dicjson = JsonConvert.DeserializeObject<Dictionary<string, object>>(StrJson);
             if (dicjson == null)
             {
                 ErrorMessage = "无法获取用户信息,登录异常";
@@ -220,7 +220,7 @@ namespace KuaiPan.Client
             String StrJson = getHttpData(url);
             if (StrJson == null)
                 return null;
-            Dictionary<string, object> dicjson = (Dictionary<string, object>)JavaScriptConvert.DeserializeObject(StrJson);
+            Dictionary<string, object> dicjson = JsonConvert.DeserializeObject<Dictionary<string, object>>(StrJson);
             if (dicjson == null)
             {
                 ErrorMessage = "无法解析Json数据";
@@ -269,7 +269,7 @@ namespace KuaiPan.Client
             H.Proc();
             // Success is judged only by the "file_id" text in the response body, not by status
             // code.
-            if (H.RawHtml.Contains("file_id"))
+            if (H.ResHtml.Contains("file_id"))
             {
                 return GetShareLink("/" + FileName); ;
             }
@@ -286,7 +286,7 @@ namespace KuaiPan.Client
             String StrJson = getHttpData(url);
             if (StrJson == null)
                 return null;
-            Dictionary<string, object> dicjson = (Dictionary<string, object>)JavaScriptConvert.DeserializeObject(StrJson);
+            Dictionary<string, object> dicjson = JsonConvert.DeserializeObject<Dictionary<string, object>>(StrJson);
             if (dicjson == null)
             {
                 ErrorMessage = "无法解析Json数据";

@@ -6,6 +6,7 @@ using Lv.Database;
 using System.Data;
 using Microsoft.VisualBasic;
 using CloudModels;
+using Remote;
 
 namespace LorlaLor.Module
 {
@@ -76,7 +77,7 @@ namespace LorlaLor.Module
             //根据设置连接数据库
             if (_db.Type == "1")
             {
-                dbOperator = new MySql(_db.LinkStr);
+                dbOperator = new Lv.Database.MySql(_db.LinkStr);
             }
             else if (_db.Type == "3")
             {
@@ -196,7 +197,7 @@ namespace LorlaLor.Module
                         {
                             string oldstr = str;
                             #region 替换关联
-                            if (str.IndexOf("[文章编号:")>0)
+                            if (str.IndexOf("[文章编号:") > -1)
                             {
                                 for (int z = i - 1; z > -1; z--)
                                 {

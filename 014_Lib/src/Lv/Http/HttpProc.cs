@@ -5,7 +5,9 @@ using System.Text;
 namespace Lv.Http
 {
     /// <summary>
-    /// One web request: set Address (and the rest), call Proc, read ResHtml.
+    /// One web request: set Address (and the rest), call Proc, read ResHtml and StatusCode. With
+    /// BinaryData set the request is a POST of those bytes; a body made by CreateBytes goes as
+    /// multipart/form-data with its boundary.
     /// </summary>
     public class HttpProc
     {
@@ -21,10 +23,31 @@ namespace Lv.Http
         /// </summary>
         public IWebProxy WebProxy;
 
+        public string UserAgent;
+
         /// <summary>
-        /// The page text of the last Proc; "" when the request failed.
+        /// Milliseconds.
+        /// </summary>
+        public int TimeOut = 100000;
+
+        public bool KeepAlive;
+
+        public CookieContainer Cookies = new CookieContainer();
+
+        /// <summary>
+        /// The body to POST; null for a GET.
+        /// </summary>
+        public byte[] BinaryData;
+
+        /// <summary>
+        /// The page text of the last Proc; "" when no answer came.
         /// </summary>
         public string ResHtml = "";
+
+        /// <summary>
+        /// The HTTP status of the last Proc; 0 when no answer came.
+        /// </summary>
+        public int StatusCode;
 
         public void Proc()
         {
@@ -33,17 +56,44 @@ namespace Lv.Http
             {
                 request.Proxy = WebProxy;
             }
+            request.UserAgent = UserAgent;
+            request.Timeout = TimeOut;
+            request.KeepAlive = KeepAlive;
+            request.CookieContainer = Cookies;
+            ResHtml = "";
+            StatusCode = 0;
             try
             {
-                using (WebResponse response = request.GetResponse())
-                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding))
+                if (BinaryData != null)
                 {
-                    ResHtml = reader.ReadToEnd();
+                    request.Method = "POST";
+                    request.ContentType = CreateBytes.ContentTypeOf(BinaryData);
+                    request.ContentLength = BinaryData.Length;
+                    using (Stream body = request.GetRequestStream())
+                    {
+                        body.Write(BinaryData, 0, BinaryData.Length);
+                    }
+                }
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                {
+                    Read(response);
                 }
             }
-            catch (WebException)
+            catch (WebException ex)
             {
-                ResHtml = "";
+                if (ex.Response != null)
+                {
+                    Read((HttpWebResponse)ex.Response);
+                }
+            }
+        }
+
+        private void Read(HttpWebResponse response)
+        {
+            StatusCode = (int)response.StatusCode;
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding))
+            {
+                ResHtml = reader.ReadToEnd();
             }
         }
     }
