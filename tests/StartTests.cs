@@ -17,7 +17,17 @@ namespace Tests
         [DllImport("User32.dll")]
         private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
+        [DllImport("User32.dll", CharSet = CharSet.Ansi)]
+        private static extern int GetWindowTextA(IntPtr hWnd, System.Text.StringBuilder text, int max);
+
         private const int WM_CLOSE = 0x0010;
+
+        private static string Title(IntPtr hWnd)
+        {
+            System.Text.StringBuilder text = new System.Text.StringBuilder(256);
+            GetWindowTextA(hWnd, text, 256);
+            return text.ToString();
+        }
 
         private static string DatabaseType(ProgramFolder folder)
         {
@@ -48,7 +58,7 @@ namespace Tests
 
                 Process app = folder.Start();
 
-                Assert.NotEqual(IntPtr.Zero, ProgramFolder.WaitForWindow(app));
+                Assert.StartsWith("采集器 ", Title(ProgramFolder.WaitForWindow(app)));
                 Assert.Equal(File.ReadAllBytes(folder.Path("Configuration/config.db3")), File.ReadAllBytes(folder.Path("Data/config.db3")));
                 Assert.Equal(Shell.ProductInfo.VersionNumber.Replace(".", "") + "|" + Shell.ProductInfo.BuildName, File.ReadAllText(folder.Path("Configuration/PlatformVersion.txt")));
                 Assert.Equal("Access", DatabaseType(folder));
@@ -102,7 +112,7 @@ namespace Tests
 
                 Process app = folder.Start();
                 IntPtr messageBox = ProgramFolder.WaitForWindow(app);
-                Assert.NotEqual(IntPtr.Zero, messageBox);
+                Assert.Equal("缺少文件", Title(messageBox));
                 SendMessage(messageBox, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
 
                 Assert.True(app.WaitForExit(60000));

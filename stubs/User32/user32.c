@@ -10,7 +10,9 @@
 #include <X11/Xlib.h>
 #include <X11/extensions/XRes.h>
 #include <stdint.h>
+#include <stdio.h>
 #include <stdlib.h>
+#include <string.h>
 
 typedef int (*EnumWindowsProc)(intptr_t hwnd, intptr_t lparam);
 
@@ -78,6 +80,23 @@ unsigned int GetWindowThreadProcessId(intptr_t hwnd, unsigned int *pid)
         XResClientIdsDestroy(count, ids);
     }
     return *pid;
+}
+
+/* The title of the window's top-level window, in UTF-8 (Mono's ANSI). */
+int GetWindowTextA(intptr_t hwnd, char *text, int max)
+{
+    Display *d = display();
+    Atom type;
+    int format;
+    unsigned long count, rest;
+    unsigned char *name = NULL;
+    text[0] = 0;
+    if (!d || !hwnd || XGetWindowProperty(d, top_level(d, (Window)hwnd), XInternAtom(d, "_NET_WM_NAME", False), 0, max, False,
+                                          XInternAtom(d, "UTF8_STRING", False), &type, &format, &count, &rest, &name) != Success || !name)
+        return 0;
+    snprintf(text, max, "%s", (char *)name);
+    XFree(name);
+    return (int)strlen(text);
 }
 
 int IsWindowVisible(intptr_t hwnd)
