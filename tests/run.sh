@@ -26,12 +26,17 @@ if [ -z "${APP_TEST_MYSQL:-}" ]; then
     mariadb -uroot --socket="$db/s.sock" -e "CREATE DATABASE t; CREATE USER 'u'@'127.0.0.1' IDENTIFIED BY 'p'; GRANT ALL ON t.* TO 'u'@'127.0.0.1';"
     export APP_TEST_MYSQL="Server=127.0.0.1;Port=$port;Database=t;Uid=u;Pwd=p;SslMode=None;CharSet=utf8mb4"
 fi
-# The outside web sites: the stand-in serves tests/data/web and is reached as the proxy.
-mono stubs/Web/bin/Debug/net48/WebStandIn.exe tests/data/web > "$log.web" 2>&1 &
+# The outside web sites: the stand-in serves tests/data/web and the cloud-disk services, and is
+# reached as the proxy. Its https answers carry its own certificate (stubs/Web/standin.crt), which
+# Mono is told to trust.
+openssl pkcs12 -export -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -out "$log.pfx" \
+    -inkey stubs/Web/standin.key -in stubs/Web/standin.crt -passout pass: > /dev/null 2>&1
+cert-sync --user stubs/Web/standin.crt > /dev/null 2>&1
+mono stubs/Web/bin/Debug/net48/WebStandIn.exe tests/data/web 0 "$log.pfx" > "$log.web" 2>&1 &
 web=$!
 trap 'kill $web ${mariadb:-} 2>/dev/null' EXIT
 for i in $(seq 100); do [ -s "$log.web" ] && break; sleep 0.1; done
-export http_proxy="http://127.0.0.1:$(head -1 "$log.web")"
+export http_proxy="http://127.0.0.1:$(head -1 "$log.web")" https_proxy="http://127.0.0.1:$(head -1 "$log.web")"
 xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/Tests.csproj --no-build -nologo 2>&1 | tee "$log"
 summary=$(grep -E "(Passed|Failed)! +- Failed: +[0-9]+, Passed: +[0-9]+" "$log" | tail -1)
 failed=$(echo "$summary" | sed -E 's/.*Failed: +([0-9]+),.*/\1/')

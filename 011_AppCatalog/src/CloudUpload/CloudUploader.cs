@@ -16,10 +16,10 @@ namespace CloudUpload
         public static Dictionary<string, string> UploadToServices(PostModule module, string filePath, string fileName)
         {
             Dictionary<string, string> FLists = new Dictionary<string, string>();
-            string FUrl = "";
             // Accounts are processed one after another, in list order.
             foreach (CloudAccount FObjC in module.WangPanAccounts)
             {
+                string FUrl = "";
                 switch (FObjC.ServiceName)
                 {
                     case "迅雷快传":

@@ -16,11 +16,11 @@ namespace Lv
         }
 
         /// <summary>
-        /// Whether the text is an absolute http or https address.
+        /// Whether the text is an absolute http or https address; null is none.
         /// </summary>
         public static bool IsUrl(string text)
         {
-            return Regex.IsMatch(text, @"^https?://[^\s/?#]+[^\s]*$", RegexOptions.IgnoreCase);
+            return text != null && Regex.IsMatch(text, @"^https?://[^\s/?#]+[^\s]*$", RegexOptions.IgnoreCase);
         }
     }
 }
