@@ -57,12 +57,16 @@ namespace Tests
                 FillDllCache(folder, 101);
 
                 Process app = folder.Start();
+                IntPtr window = ProgramFolder.WaitForWindow(app);
 
-                Assert.StartsWith("采集器 ", Title(ProgramFolder.WaitForWindow(app)));
+                Assert.StartsWith("采集器 ", Title(window));
                 Assert.Equal(File.ReadAllBytes(folder.Path("Configuration/config.db3")), File.ReadAllBytes(folder.Path("Data/config.db3")));
                 Assert.Equal(Shell.ProductInfo.VersionNumber.Replace(".", "") + "|" + Shell.ProductInfo.BuildName, File.ReadAllText(folder.Path("Configuration/PlatformVersion.txt")));
                 Assert.Equal("Access", DatabaseType(folder));
                 Assert.Empty(Directory.GetFiles(folder.Path("System/DllCache")));
+                SendMessage(window, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
+                Assert.True(app.WaitForExit(60000));
+                Assert.Equal(0, app.ExitCode);
             }
         }
 

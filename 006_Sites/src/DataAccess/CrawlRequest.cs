@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace DataAccess
+namespace EShopStats.App
 {
     /// <summary>
     /// Plain data describing one outgoing request. Every member is settable and starts as the

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Threading;
 using System.Web;
-using Cylatra.Database;
+using Lv.Database;
 
 namespace Profiles {
     /// <summary>
@@ -12,9 +12,9 @@ namespace Profiles {
         private string keyword;
         private ManualResetEvent resetEvent;
         private string content;
-        private Cylatra.Database.SQLite db;
+        private Lv.Database.SQLite db;
         private EShopStats.App.CrawlRequest request;
-        private Cylatra.Http.HttpProc httpProc;
+        private Lv.Http.HttpProc httpProc;
         private Schema.SchemaProviderBase schemaProvider;
         private Dictionary<string, List<string>> results;
         private List<int> pageIndexes;

@@ -19,7 +19,7 @@ namespace Records
         private SiteSpider conn;
         private string outFilePath;
         private string uploadHost;
-        private Cylatra.Database.SQLite db;
+        private Lv.Database.SQLite db;
         private CrawlRequest httpConfig;
         private int taskId;
         private int pageCount;

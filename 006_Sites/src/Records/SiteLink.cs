@@ -1,5 +1,5 @@
 using EShopStats.App;
-using Cylatra.Database;
+using Lv.Database;
 
 namespace Records
 {

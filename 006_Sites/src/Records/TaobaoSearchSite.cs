@@ -14,9 +14,9 @@ namespace Records {
         private ManualResetEvent resetEvent;
         private Encoding encoding;
         private string content;
-        private Cylatra.Database.SQLite db;
+        private Lv.Database.SQLite db;
         private EShopStats.App.CrawlRequest request;
-        private Cylatra.Http.HttpProc httpProc;
+        private Lv.Http.HttpProc httpProc;
         private Schema.SchemaProviderBase schemaProvider;
         /// <summary>
         /// Results are grouped by key, each holding a list of scraped values.

@@ -1,4 +1,3 @@
-using ISpiderSource;
 
 namespace SearchSources
 {

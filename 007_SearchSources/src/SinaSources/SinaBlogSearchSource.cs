@@ -1,5 +1,4 @@
 using System.CodeDom.Compiler;
-using ISpiderSource;
 
 namespace SinaSources
 {

@@ -57,13 +57,13 @@ namespace Configuration
         /// <summary>
         /// 迭代地址
         /// </summary>
-        private List<CrawlStep> stepAddresses;
+        private List<Spider.Config.RequestConfig> stepAddresses;
         /// <summary>
         /// The description text here is "StepAddresss", not the property name. Anything that
         /// matches on the description has to use this exact string.
         /// </summary>
         [DescriptionAttribute("StepAddresss")]
-        public List<CrawlStep> StepAddresses
+        public List<Spider.Config.RequestConfig> StepAddresses
         {
             get
             {
@@ -252,9 +252,9 @@ namespace Configuration
         /// <summary>
         /// web输出设置
         /// </summary>
-        private List<UpdateTo2011.Parse.JobWebPost> jobWebPosts;
+        private List<CalleTec.Old.JobWebPost> jobWebPosts;
         [DescriptionAttribute("JobWebPosts")]
-        public List<UpdateTo2011.Parse.JobWebPost> JobWebPosts
+        public List<CalleTec.Old.JobWebPost> JobWebPosts
         {
             get
             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Configuration;
+using EShopStats.Models;
 
 namespace Crawling
 {

@@ -1,4 +1,7 @@
+using System.Windows.Forms;
+using App.MainUi;
 using AppConfig;
+using Quartz.Impl;
 
 namespace AppState
 {
@@ -17,10 +20,14 @@ namespace AppState
         }
 
         /// <summary>
-        /// Starts the job scheduler (App.MainUi.JobScheduler, in 010_App, not in the build yet).
+        /// Builds and starts the job scheduler (JobScheduler.Scheduler), which is shut down when
+        /// the program exits.
         /// </summary>
         public static void Start()
         {
+            JobScheduler.Scheduler = new StdSchedulerFactory().GetScheduler().Result;
+            JobScheduler.Scheduler.Start().Wait();
+            Application.ApplicationExit += (sender, e) => JobScheduler.Scheduler.Shutdown().Wait();
         }
     }
 }

@@ -5,11 +5,11 @@ namespace EShopStats.Models {
     /// One crawl task node; tasks nest through Children to form a tree.
     /// </summary>
     public class CrawlTask {
-        private Cylatra.Http.HttpProc httpProc;
+        private Lv.Http.HttpProc httpProc;
         private EShopStats.App.SiteSpider spider;
         private string baseUrl;
         private string content;
-        private Cylatra.Database.SQLite db;
+        private Lv.Database.SQLite db;
         private EShopStats.App.CrawlRequest request;
         private int pageIndex;
         private string name;

@@ -10,11 +10,11 @@ namespace Sites.Dangdang
     /// </summary>
     public class JobEntry
     {
-        private Cylatra.Http.HttpProc httpProc;
+        private Lv.Http.HttpProc httpProc;
         private SiteSpider spider;
         private string id;
         private string type;
-        private Cylatra.Database.SQLite db;//db对象
+        private Lv.Database.SQLite db;//db对象
         private CrawlRequest request;
         private string host;
         private string path;

@@ -7,7 +7,7 @@ namespace Sites.Jd {
         private EShopStats.App.SiteSpider spider;
         private string baseUrl;
         private string content;
-        private Cylatra.Database.SQLite db;
+        private Lv.Database.SQLite db;
         private EShopStats.App.CrawlRequest request;
         private int pageIndex;
         private string name;

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using Cylatra.Database;
-using Cylatra.Common;
+using Lv.Database;
 using System.Web;
-using Cylatra.Http;
-using Cylatra.HtmlParser;
+using Lv.Http;
 
 namespace Sites.Misc
 {

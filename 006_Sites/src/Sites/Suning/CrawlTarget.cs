@@ -9,12 +9,12 @@ namespace Sites.Suning
     /// </summary>
     public class CrawlTarget
     {
-        private Cylatra.Http.HttpProc httpProc;//网络页面对象
+        private Lv.Http.HttpProc httpProc;//网络页面对象
         private SiteSpider spider;
         private string id;
         private string type;
         private CrawlRequest request;
-        private Cylatra.Database.SQLite Db;//数据库对象
+        private Lv.Database.SQLite Db;//数据库对象
         private int index;
         private string host;
         private string path;

@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Web;
-using Cylatra.Database;
+using Lv.Database;
 
 namespace Sites.Tmall {
     public partial class TmallSearchSite : EShopStats.App.SiteParser {
         private EShopStats.App.SiteSpider spider;
         private string keyword;
         private string content;
-        private Cylatra.Database.SQLite db;
+        private Lv.Database.SQLite db;
         private EShopStats.App.CrawlRequest request;
-        private Cylatra.Http.HttpProc httpProc;
+        private Lv.Http.HttpProc httpProc;
         private List<int> pageIndexes;
         private Schema.SchemaProviderBase schemaProvider;
         private Dictionary<string, List<string>> results;
@@ -55,6 +55,11 @@ namespace Sites.Tmall {
         /// </summary>
         static TmallSearchSite() {
             InitializeStatics();
+        }
+
+        private static void InitializeStatics() {
+            syncRoot = new object();
+            lastRequestTime = DateTime.MinValue;
         }
     }
 }

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
-using Cylatra.Database;
-using Cylatra.Common;
-using Cylatra.Http;
+using Lv.Database;
+using Lv.Http;
 using System.Web.Script.Services;
 using System.Web.Services;
 using System.Web;
-using Cylatra.HtmlParser;
-using CD52E5230A529CC34E61D98F6DA008C9;
+using Schema;
 using EShopStats.App;
 
 namespace Sites.Yihaodian

@@ -5,7 +5,6 @@ namespace App.Controls
     using System.Windows.Forms;
     using LorlaLor.Table;
     using DorvaVik.Api;
-    using Common;
     using System.ComponentModel;
     public class AppItemControl : System.Windows.Forms.UserControl
     {
@@ -30,7 +29,7 @@ namespace App.Controls
         /// <summary>
         /// Public fields, so any caller can replace them without notice to the control.
         /// </summary>
-        public AppEntry Target;
+        public AppInfo Target;
         public IApp App;
         public int Index;
         /// <summary>

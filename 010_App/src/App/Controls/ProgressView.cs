@@ -66,5 +66,21 @@ namespace App.Controls
         {
             RefreshProgress();
         }
+
+        /// <summary>
+        /// Redraws the view with the current values and tells the listeners; called from the
+        /// timer's thread, it hands the redraw to the view's own.
+        /// </summary>
+        private void RefreshProgress()
+        {
+            if (IsHandleCreated)
+            {
+                BeginInvoke((MethodInvoker)Invalidate);
+            }
+            if (Progressed != null)
+            {
+                Progressed(this, System.EventArgs.Empty);
+            }
+        }
     }
 }

@@ -81,6 +81,32 @@ namespace App.Core
             get { return logWriter; }
             set { logWriter = value; }
         }
+
+        /// <summary>
+        /// Stops the server: its check timer and its listener; raises Stopped once.
+        /// </summary>
+        public void Dispose()
+        {
+            if (disposed)
+            {
+                return;
+            }
+            disposed = true;
+            is_active = false;
+            IsRunning = false;
+            if (checkTimer != null)
+            {
+                checkTimer.Dispose();
+            }
+            if (listener != null)
+            {
+                listener.Stop();
+            }
+            if (Stopped != null)
+            {
+                Stopped(this, EventArgs.Empty);
+            }
+        }
     }
 
     public class EventTextWriter : TextWriter

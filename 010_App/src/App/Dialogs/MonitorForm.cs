@@ -1,7 +1,7 @@
 using App.Main;
 using App.MainUi;
 using DorvaVik.Api;
-using Cylatra.UI;
+using Lv.UI;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -61,7 +61,7 @@ namespace App.Dialogs
         private ToolStripMenuItem menuItem18;
         private ToolStripMenuItem menuItem19;
         private Panel panel2;
-        private Help help;
+        private Lv.UI.Help help;
         private ToolStripMenuItem menuItem20;
         /// <summary>
         /// This lock is static and internal, so it guards StatusCache across every instance and

@@ -8,7 +8,7 @@ namespace App.MainUi
     public class DetailForm : Form
     {
         private System.ComponentModel.IContainer components;
-        private ProgressPanel progressPanel;
+        private ProgressView progressPanel;
         private TextBox textBox;
         private System.Windows.Forms.CheckBox checkBox;
         private System.Windows.Forms.Button button;

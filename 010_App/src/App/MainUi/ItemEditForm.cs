@@ -1,10 +1,7 @@
 namespace App.MainUi
 {
     using System.Windows.Forms;
-    using Common;
     using Lv;
-    using AppInterFace;
-    using log4net;
 
     public class ItemEditForm : System.Windows.Forms.Form
     {

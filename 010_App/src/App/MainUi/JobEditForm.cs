@@ -1,6 +1,6 @@
 using App.Main;
 using DorvaVik.Api;
-using Cylatra.UI;
+using Lv.UI;
 using System.Windows.Forms;
 
 namespace App.MainUi 

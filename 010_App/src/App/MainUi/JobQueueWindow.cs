@@ -2,7 +2,7 @@ using App.Main;
 using App.MainUi;
 using Client;
 using DorvaVik.Api;
-using Cylatra.UI;
+using Lv.UI;
 using Quartz;
 using Quartz.Impl;
 using System;

@@ -20,7 +20,7 @@ namespace App.MainUi
         public static bool IsRunning;
         public static Dictionary<string, string> Aliases;
         public static Dictionary<JobStatus, string> StatusLabels;
-        public static List<string> Messages;
+        public static List<string> Messages = new List<string>();
         /// <summary>
         /// Messages has its own lock, separate from syncLock, so logging does not wait behind the
         /// spider dictionaries.

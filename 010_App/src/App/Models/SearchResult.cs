@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Web;
 using System.Windows.Forms;
+using App.MainUi;
 
 /// <summary>
 /// Serializable marks the whole field set, so every field type here, including the private one, has

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using Super.XHR;
-using Super.Job;
 using Super;
 
 namespace Spider.Config

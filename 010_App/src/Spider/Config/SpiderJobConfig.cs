@@ -39,9 +39,9 @@ namespace Spider.Config {
 
 		private System.Collections.Generic.List<CalleTec.Old.JobWebPost> webPosts;
 
-		private CalleTec.Old.EWebOutType webOutType;
+		private Configuration.JobConfig.EWebOutType webOutType;
 
-		private CalleTec.Old.EFileType fileType;
+		private Configuration.JobConfig.EFileType fileType;
 
 		private string exportPath;
 
@@ -221,12 +221,12 @@ namespace Spider.Config {
 			set;
 		}
 
-		public CalleTec.Old.EWebOutType WebOutType {
+		public Configuration.JobConfig.EWebOutType WebOutType {
 			get;
 			set;
 		}
 
-		public CalleTec.Old.EFileType FileType {
+		public Configuration.JobConfig.EFileType FileType {
 			get;
 			set;
 		}

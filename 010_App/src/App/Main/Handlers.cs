@@ -1,0 +1,6 @@
+using System;
+
+namespace App.Main
+{
+    public delegate void StateChangedHandler(object sender, EventArgs e);
+}

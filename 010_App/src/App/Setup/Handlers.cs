@@ -1,0 +1,4 @@
+namespace App.Setup
+{
+    public delegate void ValueChangedHandler(object sender, ValueChangedEventArgs e);
+}

@@ -1,0 +1,9 @@
+namespace Lv.UI
+{
+    /// <summary>
+    /// A tool window docked in the main window.
+    /// </summary>
+    public class ToolWindow : Lv.Docking.DockContent
+    {
+    }
+}
