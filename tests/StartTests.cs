@@ -63,7 +63,7 @@ namespace Tests
                 Assert.Equal(File.ReadAllBytes(folder.Path("Configuration/config.db3")), File.ReadAllBytes(folder.Path("Data/config.db3")));
                 Assert.Equal(Shell.ProductInfo.VersionNumber.Replace(".", "") + "|" + Shell.ProductInfo.BuildName, File.ReadAllText(folder.Path("Configuration/PlatformVersion.txt")));
                 Assert.Equal("Access", DatabaseType(folder));
-                Assert.Empty(Directory.GetFiles(folder.Path("System/DllCache")));
+                Assert.Equal(Lv.Crypt.MD5File(folder.Path("Extensions/CalleTec/CalleTec.dll")) + ".dll", Path.GetFileName(Assert.Single(Directory.GetFiles(folder.Path("System/DllCache")))));
                 SendMessage(window, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
                 Assert.True(app.WaitForExit(60000));
                 Assert.Equal(0, app.ExitCode);
@@ -76,16 +76,22 @@ namespace Tests
             using (ProgramFolder folder = new ProgramFolder())
             {
                 Directory.CreateDirectory(folder.Path("Data"));
-                File.WriteAllText(folder.Path("Data/config.db3"), "live");
+                File.Copy(folder.Path("Configuration/config.db3"), folder.Path("Data/config.db3"));
+                using (Microsoft.Data.Sqlite.SqliteConnection live = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + folder.Path("Data/config.db3") + ";Pooling=False"))
+                {
+                    live.Open();
+                    new Microsoft.Data.Sqlite.SqliteCommand("insert into Cron (CronName) values ('live')", live).ExecuteNonQuery();
+                }
                 File.WriteAllText(folder.Path("Extensions/CalleTec/Database.xml"), "<Database><Other>MySql</Other></Database>");
                 FillDllCache(folder, 100);
 
                 Process app = folder.Start();
 
-                Assert.NotEqual(IntPtr.Zero, ProgramFolder.WaitForWindow(app));
-                Assert.Equal("live", File.ReadAllText(folder.Path("Data/config.db3")));
+                Assert.StartsWith("采集器 ", Title(ProgramFolder.WaitForWindow(app)));
+                Assert.Contains("live", File.ReadAllText(folder.Path("Data/config.db3")));
                 Assert.Null(DatabaseType(folder));
-                Assert.Equal(100, Directory.GetFiles(folder.Path("System/DllCache")).Length);
+                Assert.Equal(101, Directory.GetFiles(folder.Path("System/DllCache")).Length);
+                Assert.True(File.Exists(folder.Path("System/DllCache/99.dll")));
             }
         }
 
@@ -95,7 +101,7 @@ namespace Tests
             using (ProgramFolder folder = new ProgramFolder())
             {
                 Process first = folder.Start();
-                Assert.NotEqual(IntPtr.Zero, ProgramFolder.WaitForWindow(first));
+                Assert.StartsWith("采集器 ", Title(ProgramFolder.WaitForWindow(first)));
                 File.Delete(folder.Path("Configuration/PlatformVersion.txt"));
 
                 Process second = folder.Start();

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using LorlaLor;
 using LorlaLor.Table;
-using CalleTec.Parse;
 namespace CalleTec
 {
     partial class RendatorWebPost

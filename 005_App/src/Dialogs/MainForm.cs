@@ -6,8 +6,9 @@ using System.Windows.Forms;
 
 using App.Controls;
 using App.Forms;
-using App.Configuration;
 using App.Formatting;
+using App.Ui;
+using Collector.Controls;
 
 namespace App.Dialogs
 {

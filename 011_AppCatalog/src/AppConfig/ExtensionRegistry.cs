@@ -202,7 +202,7 @@ namespace AppConfig
                 {
                     dbDic[pair.Key].DevVersion = 1;
                     dbDic[pair.Key].OnlineVersion = 1;
-                    AppInfo.RemoveExtActiveState(pair.Key, true);
+                    AppInfo.RemoveExtActiveState(dbDic[pair.Key].VerDllName, true);
                     Globals._atcIEApp = pair.Value;
                     break;
                 }

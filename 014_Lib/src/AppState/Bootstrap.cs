@@ -11,12 +11,15 @@ namespace AppState
     public static class Bootstrap
     {
         /// <summary>
-        /// Opens the local config database, Paths.DataPath + "config.db3", as Globals.DbOperator.
+        /// Opens the local config database, Paths.DataPath + "config.db3", as Globals.DbOperator,
+        /// and loads the extensions of its catalogue (ExtensionRegistry), making the current one
+        /// Globals._atcIEApp.
         /// </summary>
         public static void Initialize()
         {
             Globals.DbOperator = new Lv.Database.SQLite(Paths.DataPath + "config.db3");
             Globals.DbOperator.Open();
+            ExtensionRegistry.InitializeExtensions();
         }
 
         /// <summary>

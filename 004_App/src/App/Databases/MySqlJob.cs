@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using App.Databases;
-using Lv.Db;
 using Lv.Database;
 using App.Ui;
 

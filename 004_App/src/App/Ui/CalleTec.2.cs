@@ -27,6 +27,17 @@ namespace App.Ui
 		{
 			this.UpdateStatus();
 		}
+
+		/// <summary>
+		/// Redraws the form on its own thread.
+		/// </summary>
+		private void UpdateStatus()
+		{
+			if (this.IsHandleCreated)
+			{
+				this.BeginInvoke((MethodInvoker)this.Refresh);
+			}
+		}
 		private void HandleControlEvent1(object sender, System.EventArgs e)
 		{
 		}
@@ -272,6 +283,33 @@ namespace App.Ui
 		static SpiderEngine()
 		{
 			SpiderEngine.InitializeStatics();
+		}
+
+		/// <summary>
+		/// Sets the counters shared by every engine to zero.
+		/// </summary>
+		private static void InitializeStatics()
+		{
+			SpiderEngine.sharedCounter1 = 0;
+			SpiderEngine.sharedCounter2 = 0;
+		}
+
+		/// <summary>
+		/// Releases the engine's wait handle and ends its worker threads.
+		/// </summary>
+		public void Dispose()
+		{
+			if (this.waitHandle != null)
+			{
+				this.waitHandle.Close();
+			}
+			foreach (Thread thread in new[] { this.workerThread, this.monitorThread })
+			{
+				if (thread != null && thread.IsAlive)
+				{
+					thread.Abort();
+				}
+			}
 		}
 	}
 }

@@ -1,10 +1,8 @@
 using SpiderModels;
 using Lv;
 using Lv.Docking;
-using Lv.Plugin;
 using LorlaLor;
 using Super;
-using DorvaVik.Api.Super;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;

@@ -1,18 +1,14 @@
 using System.Collections.Generic;
 using System.Web;
-using Lv.Config;
 using App.Databases;
 
 using System.Xml.Serialization;
 
-using Lv.Basic;
 using System.Data;
 using Super.Parse;
-using Lv.Misc;
 using CalleTec;
-using CalleTec.Parse;
+using CalleTec.Old;
 using Super;
-using LorlaLor.Id;
 using Super.DatabaseUI;
 
 namespace App.Ui
@@ -34,7 +30,7 @@ namespace App.Ui
         private string title;
         private string description;
         private bool isEnabled;
-        private List<Rule> rules;
+        private List<Super.Parse.Rule> rules;
         private Super.Parse.SuperJob parseJob;
         private string outputName;
         private List<string> keywords;
@@ -47,8 +43,8 @@ namespace App.Ui
         private bool useCookies;
         private bool allowRedirects;
         private List<JobWebPost> webPosts;
-        private EWebOutType webOutputType;
-        private EFileType fileType;
+        private Configuration.JobConfig.EWebOutType webOutputType;
+        private Configuration.JobConfig.EFileType fileType;
         private string filePath;
         private string fileName;
         private string template;
@@ -156,7 +152,7 @@ namespace App.Ui
         /// The getter returns the stored list itself, so changes a caller makes to it change this
         /// job's rules.
         /// </summary>
-        public List<Rule> Rules
+        public List<Super.Parse.Rule> Rules
         {
             get
             {
@@ -266,7 +262,7 @@ namespace App.Ui
             }
         }
 
-        public EWebOutType WebOutputType
+        public Configuration.JobConfig.EWebOutType WebOutputType
         {
             get
             {
@@ -279,7 +275,7 @@ namespace App.Ui
             }
         }
 
-        public EFileType FileType
+        public Configuration.JobConfig.EFileType FileType
         {
             get
             {
@@ -998,7 +994,7 @@ namespace App.Ui
         /// Read-only view of the same list as Rules, not a filtered copy; both return the one
         /// field, so assigning Rules changes this too.
         /// </summary>
-        public List<Rule> ActiveRules
+        public List<Super.Parse.Rule> ActiveRules
         {
             get { return this.rules; }
         }

@@ -1,16 +1,8 @@
 using Super.Parse;
 using System.Windows.Forms;
 using DorvaVik.Api;
-using CalleTec.Parse;
-using NPOI.SS.UserModel;
-using NPOI.HSSF.UserModel;
-using NPOI.XSSF.UserModel;
 using Super;
-using Lv.Config;
-using Lv.Document.MsOffice;
 using Super.DatabaseUI;
-using CalleTec.My;
-using LorlaLor.Id;
 
 namespace App.Ui
 {

@@ -1,11 +1,8 @@
 using Lv;
-using Lv.BrowserControl;
 using Lv.Http;
 using Lv.UI;
 using SpiderModels;
-using CalleTec.Parse;
 using Super;
-using DorvaVik.Api.Super;
 using System.Windows.Forms;
 
 namespace App.Ui

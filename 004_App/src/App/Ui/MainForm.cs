@@ -6,15 +6,11 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using System.Windows.Forms;
-using Lv.Config;
 using Lv.Database;
-using Lv.Document.MsOffice;
 using DorvaVik.Api;
 using Super;
 using Super.DatabaseUI;
 using CalleTec;
-using CalleTec.My;
-using LorlaLor.Id;
 
 namespace App.Ui
 {

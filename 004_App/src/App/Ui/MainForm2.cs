@@ -1,7 +1,6 @@
 namespace App.Ui
 {
     using Lv.Http;
-    using Lv.Local;
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.IO;
@@ -526,6 +525,21 @@ namespace App.Ui
         private void BackgroundStart(object state)
         {
             this.O0llO0O10OOlO0Ol0lO1l0l1lOl00l011();
+        }
+
+        /// <summary>
+        /// The page of the result list the paging handlers asked for last.
+        /// </summary>
+        private int requestedPage;
+
+        private void O01Oll11O0101l010Ol1O0OOl11O01l1(string title, int page, bool append)
+        {
+            this.requestedPage = page;
+        }
+
+        private void O0llO0O10OOlO0Ol0lO1l0l1lOl00l011()
+        {
+            this.requestedPage = 0;
         }
 
         /// <summary>

@@ -44,6 +44,14 @@ namespace App.Ui
         {
         }
 
+        /// <summary>
+        /// A copy of the job plug-in with its values.
+        /// </summary>
+        public object Clone()
+        {
+            return MemberwiseClone();
+        }
+
         public void ChangeStepRequest(ref System.Net.HttpWebRequest request)
         {
         }

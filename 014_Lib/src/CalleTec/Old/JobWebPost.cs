@@ -1,10 +1,15 @@
 namespace CalleTec.Old
 {
     /// <summary>
-    /// A job's rule for taking data from a posted web page.
+    /// A job's rule for taking data from a web page: the value of Regex's matches (its first group
+    /// when it has one) goes to Field; results matching NextPageRegex are pages to take data from
+    /// too, one level deep.
     /// </summary>
     public class JobWebPost
     {
+        public string Field = "";
+        public string Regex = "";
+        public string NextPageRegex = "";
     }
 
     /// <summary>
