@@ -18,17 +18,17 @@ namespace DataStore
         private object owner;
         private object CanAddTest;
         private JobConfig job;
-        private Lv.Database.OleDbDatabase OleDbConn, OleDbConn2;
+        private Lv.Database.OleDB OleDbConn, OleDbConn2;
 
         public override JobConfig LJob
         {
             get { return job; }
         }
-        public Lv.Database.OleDbDatabase PrimaryDatabase
+        public Lv.Database.OleDB PrimaryDatabase
         {
             get { return OleDbConn; }
         }
-        public Lv.Database.OleDbDatabase SecondaryDatabase
+        public Lv.Database.OleDB SecondaryDatabase
         {
             get { return OleDbConn2; }
         }

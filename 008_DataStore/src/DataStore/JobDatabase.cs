@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using Lv.Database;
-using Super.PublicDLL;
 using Configuration;
 
 namespace DataStore

@@ -18,9 +18,9 @@ namespace DataStore
         /// <summary>
         /// SQL Server is reached through the same OleDb wrapper type as Access.
         /// </summary>
-        private Lv.Database.OleDbDatabase OleDbConn;
+        private Lv.Database.OleDB OleDbConn;
 
-        public Lv.Database.OleDbDatabase PrimaryDatabase
+        public Lv.Database.OleDB PrimaryDatabase
         {
             get { return OleDbConn; }
         }
@@ -52,18 +52,18 @@ namespace DataStore
             return true;
         }
         /// <summary>
-        /// Calls itself with the same argument, so every call recurses until the stack overflows.
+        /// Runs the insert on the connection and gives the id it made.
         /// </summary>
         public override int ExeSqlIdentity(string queryString)
         {
-            return ExeSqlIdentity(queryString);
+            return OleDbConn.ExeSqlIdentity(queryString);
         }
         /// <summary>
-        /// Same self-call as ExeSqlIdentity; any call overflows the stack.
+        /// Runs the statement on the connection: null when it succeeds, else the error.
         /// </summary>
         public override string ExeQuery(string queryString)
         {
-            return ExeQuery(queryString);
+            return OleDbConn.ExeQuery(queryString);
         }
 
         public override String Error

@@ -25,6 +25,7 @@ namespace DataStore
             // interfere with PrimaryDatabase.
             OleDbConn = new Lv.Database.SQLite(ConnectionString);
             OleDbConn2 = new Lv.Database.SQLite(ConnectionString);
+            tables = new JobTables(OleDbConn, JobTables.Dialect.Sqlite, "Content", "PageUrl", "DownloadFile");
         }
         #endregion
 
