@@ -5,7 +5,7 @@ using Configuration;
 
 namespace DataStore
 {
-    public partial class AccessJobDatabase : JobDatabase
+    public partial class AccessJobDatabase : SqlJobDatabase
     {
         string ErrorMsg;
 

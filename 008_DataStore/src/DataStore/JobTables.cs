@@ -20,7 +20,7 @@ namespace DataStore
     /// Conditions are SQL of the dialect, as the JobDatabase contract takes them; values that
     /// the tables are given are passed as parameters.
     /// </summary>
-    internal class JobTables
+    public class JobTables
     {
         public enum Dialect
         {
@@ -31,6 +31,11 @@ namespace DataStore
         }
 
         private readonly DBOperator db;
+
+        public DBOperator Db
+        {
+            get { return db; }
+        }
         private readonly Dialect dialect;
         public readonly string Content;
         public readonly string PageUrl;

@@ -5,7 +5,7 @@ using Configuration;
 
 namespace DataStore
 {
-    public partial class MySqlJobDatabase : JobDatabase
+    public partial class MySqlJobDatabase : SqlJobDatabase
     {
         string ErrorMsg;
 

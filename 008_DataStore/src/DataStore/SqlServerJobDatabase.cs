@@ -5,7 +5,7 @@ using Configuration;
 
 namespace DataStore
 {
-    public partial class SqlServerJobDatabase : JobDatabase
+    public partial class SqlServerJobDatabase : SqlJobDatabase
     {
         string ErrorMsg;
 

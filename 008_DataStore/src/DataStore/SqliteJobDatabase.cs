@@ -7,7 +7,7 @@ using Configuration;
 
 namespace DataStore
 {
-    public partial class SqliteJobDatabase : JobDatabase
+    public partial class SqliteJobDatabase : SqlJobDatabase
     {
         string ErrorMsg;
 
