@@ -121,7 +121,6 @@ namespace ESRI.ArcGIS.Carto
 
     public interface IMap
     {
-        int LayerCount { get; }
         void AddLayer(ILayer layer);
 
         /// <summary>
@@ -165,11 +164,6 @@ namespace ESRI.ArcGIS.Carto
         public void Refresh()
         {
             Refreshed++;
-        }
-
-        public int LayerCount
-        {
-            get { return layers.Count; }
         }
 
         public void AddLayer(ILayer layer)

@@ -44,7 +44,6 @@ namespace ESRI.ArcGIS.Geometry
     {
         IPoint FromPoint { get; set; }
         IPoint ToPoint { get; set; }
-        double Length { get; }
 
         /// <summary>
         /// The point of the curve nearest inPoint (into outPoint), how far along the curve it lies
@@ -166,18 +165,6 @@ namespace ESRI.ArcGIS.Geometry
             set { Points[Points.Count - 1] = PointClass.At(value.X, value.Y); }
         }
 
-        public double Length
-        {
-            get
-            {
-                double length = 0;
-                for (int i = 1; i < Points.Count; i++)
-                {
-                    length += Spatial.Distance(Points[i - 1], Points[i]);
-                }
-                return length;
-            }
-        }
 
         public void QueryPointAndDistance(esriSegmentExtension extension, IPoint inPoint, bool asRatio, IPoint outPoint, ref double distanceAlongCurve, ref double distanceFromCurve, ref bool bRightSide)
         {
