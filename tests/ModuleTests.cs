@@ -123,17 +123,19 @@ namespace Tests
             Assert.False(new DatabaseModulePackage(Paths.ModDir + "none.dbm").ImportModule());
         }
 
-        [Fact]
-        public void ImportData_InsertsARecordIntoMariaDBLinkingToTheEarlierInsert()
+        [Theory]
+        [InlineData("article")]
+        [InlineData("Story")]
+        public void ImportData_InsertsARecordIntoMariaDBLinkingToTheEarlierInsert(string table)
         {
             string connection = Environment.GetEnvironmentVariable("APP_TEST_MYSQL");
             using (MySqlConnection db = new MySqlConnection(connection))
             {
                 db.Open();
-                new MySqlCommand("drop table if exists t8_article, t8_comment; create table t8_article(id int auto_increment primary key, title varchar(100));"
+                new MySqlCommand("drop table if exists t8_" + table + ", t8_comment; create table t8_" + table + "(id int auto_increment primary key, title varchar(100));"
                     + "create table t8_comment(id int auto_increment primary key, aid int, body varchar(100));", db).ExecuteNonQuery();
             }
-            Assert.True(ImportModule("insert into [Prefix]article(title) values('[db:标题]')\ninsert into [Prefix]comment(aid, body) values([文章编号:article], '[db:内容]')").ExportModule(Paths.ModDir + "mysql.dbm"));
+            Assert.True(ImportModule("insert into [Prefix]" + table + "(title) values('[db:标题]')\ninsert into [Prefix]comment(aid, body) values([文章编号:" + table + "], '[db:内容]')").ExportModule(Paths.ModDir + "mysql.dbm"));
             LorlaLor.Table.Database target = new LorlaLor.Table.Database();
             target.Type = "1";
             target.Prefix = "t8_";
@@ -146,7 +148,7 @@ namespace Tests
             using (MySqlConnection db = new MySqlConnection(connection))
             {
                 db.Open();
-                using (MySqlDataReader row = new MySqlCommand("select a.title, c.body from t8_comment c join t8_article a on c.aid = a.id", db).ExecuteReader())
+                using (MySqlDataReader row = new MySqlCommand("select a.title, c.body from t8_comment c join t8_" + table + " a on c.aid = a.id", db).ExecuteReader())
                 {
                     Assert.True(row.Read());
                     Assert.Equal("it's", row.GetString(0));
@@ -214,6 +216,11 @@ namespace Tests
             System.Xml.XmlDocument saved = new System.Xml.XmlDocument();
             saved.Load(Paths.BaseDirectory2 + "First.xml");
             Assert.True(saved.DocumentElement.HasAttribute("IsMinsizeByClose"));
+
+            XmlSettings.Instance.IsMinsizeByClose = false;
+            XmlSettings.Instance.SaveSettings();
+            saved.Load(Paths.BaseDirectory2 + "First.xml");
+            Assert.False(saved.DocumentElement.HasAttribute("IsMinsizeByClose"));
         }
     }
 

@@ -65,6 +65,10 @@ namespace AppConfig
 					// enough.
 					xmlElement.SetAttribute("IsMinsizeByClose", string.Empty);
 				}
+				else
+				{
+					xmlElement.RemoveAttribute("IsMinsizeByClose");
+				}
 				document.Save(filePath);
 			}
 			catch

@@ -115,7 +115,7 @@ namespace LorlaLor.Module
                 bool IsUpRel = false;
                 for (int j = i + 1; j < ModuleFile.Tables.Count; j++)
                 {
-                    if (Sqls[j].ToString().ToLower().IndexOf("[文章编号:" + ModuleFile.Tables[i] + "]") > -1)
+                    if (Sqls[j].ToString().ToLower().IndexOf(("[文章编号:" + ModuleFile.Tables[i] + "]").ToLower()) > -1)
                     {
                         IsUpRel = true;
                     }
