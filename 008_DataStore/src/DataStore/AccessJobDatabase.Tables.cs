@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using Configuration;
 
 namespace DataStore
@@ -21,6 +22,31 @@ namespace DataStore
             OleDbConn = new Lv.Database.OleDB("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + connString);
             OleDbConn2 = new Lv.Database.OleDB("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + connString);
             tables = new JobTables(OleDbConn, JobTables.Dialect.Access, "Content", "PageUrl", "DownloadFile");
+        }
+
+        /// <summary>
+        /// Makes the tables, first making the empty .mdb file when it is missing (a Jet connection
+        /// makes no file): ADOX's Catalog.Create on the same connection string, late-bound.
+        /// </summary>
+        public override bool CreateJobTable(JobConfig Job)
+        {
+            if (!File.Exists(ConnectionString))
+            {
+                try
+                {
+                    Type catalogType = Type.GetTypeFromProgID("ADOX.Catalog");
+                    object catalog = Activator.CreateInstance(catalogType);
+                    catalogType.InvokeMember("Create", BindingFlags.InvokeMethod, null, catalog, new object[] { OleDbConn.Connection.ConnectionString });
+                    object connection = catalogType.InvokeMember("ActiveConnection", BindingFlags.GetProperty, null, catalog, null);
+                    connection.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, null, connection, null);
+                }
+                catch (Exception ex)
+                {
+                    ErrorMsg = ex.Message;
+                    return false;
+                }
+            }
+            return base.CreateJobTable(Job);
         }
 
         /// <summary>

@@ -18,7 +18,8 @@ namespace DataStore
     /// - downloaded files: ID, Keyword, Thumb, Poster, GroupName, Recommand, FilePath, Relation,
     ///   Result ("OK" once downloaded).
     /// Conditions are SQL of the dialect, as the JobDatabase contract takes them; values that
-    /// the tables are given are passed as parameters.
+    /// the tables are given are passed as parameters, marked as the connection binds them
+    /// (DBOperator.Marker).
     /// </summary>
     public class JobTables
     {
@@ -188,14 +189,14 @@ namespace DataStore
             string[] parameters = new string[columns.Count];
             for (int i = 0; i < parameters.Length; i++)
             {
-                parameters[i] = "@p" + i;
+                parameters[i] = db.Marker(i);
             }
             return "INSERT INTO " + Q(table) + " (" + string.Join(",", columns.ToArray()) + ") VALUES (" + string.Join(",", parameters) + ")";
         }
 
         public bool UrlRepeat(string url)
         {
-            return Count("SELECT COUNT(*) FROM " + Q(PageUrl) + " WHERE UrlMD5=@p0", MD5(url)) > 0;
+            return Count("SELECT COUNT(*) FROM " + Q(PageUrl) + " WHERE UrlMD5=" + db.Marker(0), MD5(url)) > 0;
         }
 
         /// <summary>
@@ -321,18 +322,18 @@ namespace DataStore
             List<object> values = new List<object>();
             foreach (KeyValuePair<string, string> field in record)
             {
-                sets.Add(Q(field.Key) + "=@p" + values.Count);
+                sets.Add(Q(field.Key) + "=" + db.Marker(values.Count));
                 values.Add(field.Value);
             }
             values.Add(id);
-            int count = db.ExeSql("UPDATE " + Q(Content) + " SET " + string.Join(",", sets.ToArray()) + " WHERE ID=@p" + (values.Count - 1), values.ToArray());
+            int count = db.ExeSql("UPDATE " + Q(Content) + " SET " + string.Join(",", sets.ToArray()) + " WHERE ID=" + db.Marker(values.Count - 1), values.ToArray());
             Error = db.Error;
             return count < 0 ? Error : count.ToString();
         }
 
         public bool UpdateField(string condition, string field, string value)
         {
-            return Run("UPDATE " + Q(Content) + " SET " + Q(field) + "=@p0" + Where(condition), value);
+            return Run("UPDATE " + Q(Content) + " SET " + Q(field) + "=" + db.Marker(0) + Where(condition), value);
         }
 
         /// <summary>
@@ -340,12 +341,12 @@ namespace DataStore
         /// </summary>
         public int DeleteBoolRecord(string column, bool value, string ids)
         {
-            return db.ExeSql("DELETE FROM " + Q(Content) + " WHERE ID IN (" + ids + ") AND " + Q(column) + "=@p0", value ? 1 : 0);
+            return db.ExeSql("DELETE FROM " + Q(Content) + " WHERE ID IN (" + ids + ") AND " + Q(column) + "=" + db.Marker(0), value ? 1 : 0);
         }
 
         public int DeleteByField(string condition, string column, string value)
         {
-            return db.ExeSql("DELETE FROM " + Q(Content) + " WHERE " + Q(column) + "=@p0" + And(condition), value);
+            return db.ExeSql("DELETE FROM " + Q(Content) + " WHERE " + Q(column) + "=" + db.Marker(0) + And(condition), value);
         }
 
         public int CountAll()
@@ -355,7 +356,7 @@ namespace DataStore
 
         public int CountPublished(int status)
         {
-            return Count("SELECT COUNT(*) FROM " + Q(Content) + " WHERE " + Q("已发") + "=@p0", status);
+            return Count("SELECT COUNT(*) FROM " + Q(Content) + " WHERE " + Q("已发") + "=" + db.Marker(0), status);
         }
 
         /// <summary>
@@ -422,7 +423,7 @@ namespace DataStore
 
         public bool UpdateFile(string condition, string result)
         {
-            return Run("UPDATE " + Q(Files) + " SET Result=@p0" + Where(condition), result);
+            return Run("UPDATE " + Q(Files) + " SET Result=" + db.Marker(0) + Where(condition), result);
         }
 
         /// <summary>

@@ -73,7 +73,15 @@ namespace Lv.Database
         }
 
         /// <summary>
-        /// A command of the statement, with values bound to its parameters @p0, @p1, ...
+        /// The marker that stands for the i-th value in a statement's text.
+        /// </summary>
+        public virtual string Marker(int i)
+        {
+            return "@p" + i;
+        }
+
+        /// <summary>
+        /// A command of the statement, with values bound, in order, to its markers (Marker).
         /// </summary>
         private DbCommand Command(string sql, object[] values)
         {

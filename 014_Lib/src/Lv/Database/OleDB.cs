@@ -15,5 +15,13 @@ namespace Lv.Database
         {
             get { return "select @@IDENTITY"; }
         }
+
+        /// <summary>
+        /// OLE DB binds values by position, to ? markers.
+        /// </summary>
+        public override string Marker(int i)
+        {
+            return "?";
+        }
     }
 }
