@@ -10,7 +10,7 @@ namespace Tests
 {
     /// <summary>
     /// The job-database contract on SQLite (a file of its own) and MySQL (MariaDB from
-    /// APP_TEST_MYSQL, set by tests/run.sh).
+    /// APP_TEST_MYSQL, set by tests/run.sh); MongoDB over its stand-in.
     /// </summary>
     public class JobDatabaseTests
     {
@@ -128,6 +128,23 @@ namespace Tests
             Assert.Equal(1, pasted.GetAllDataCount());
             Assert.True(db.DeletJobDataBase());
             Assert.False(File.Exists(Path.Combine(folder, "old.db3")));
+        }
+
+        [Fact]
+        public void Mongo_WritesChangesThroughTheCollectionAndQueuesByTheFlag()
+        {
+            JobConfig job = Job("m1");
+            MongoJobDatabase db = new MongoJobDatabase("Server=localhost", job);
+            Assert.True(db.CreateJobTable(job));
+            string first = Add(db, "t1");
+            string second = Add(db, "t2");
+
+            Assert.True(db.UpdataJobField("ID=" + second, "IsSelected", "1"));
+            Assert.Equal(new List<string> { second }, db.GetAllIdsWillDo("", true));
+            Assert.True(db.SignContentBool(first, false, ""));
+            Assert.Equal(1, db.GetCountData(1));
+            Assert.Equal("1", db.UpdataJobRecord(first, new Dictionary<string, string> { { "标题", "new" } }));
+            Assert.Equal(new List<string> { first }, db.GetAllIdsWillDo("标题='new'", false));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 // Stand-in for the legacy MongoDB .NET driver (MongoDB.dll, namespace MongoDB). No MongoDB server
 // is to be had here: a Mongo keeps its databases, their collections and documents in memory, for
-// the life of the object.
+// the life of the object. As a server does, a collection keeps its own copy of what it is given
+// and hands out copies: a document changes in the collection only through Update.
 using System.Collections.Generic;
 
 namespace MongoDB
@@ -43,6 +44,10 @@ namespace MongoDB
         public Document(string field, object value)
         {
             Add(field, value);
+        }
+
+        internal Document(Document fields) : base(fields)
+        {
         }
 
         /// <summary>
@@ -112,12 +117,12 @@ namespace MongoDB
 
         public void Insert(Document document)
         {
-            documents.Add(document);
+            documents.Add(new Document(document));
         }
 
         public List<Document> Find(Document spec)
         {
-            return documents.FindAll(d => d.Matches(spec));
+            return documents.FindAll(d => d.Matches(spec)).ConvertAll(d => new Document(d));
         }
 
         public long Count(Document spec)
@@ -130,7 +135,7 @@ namespace MongoDB
         /// </summary>
         public void Update(Document values, Document spec)
         {
-            foreach (Document document in Find(spec))
+            foreach (Document document in documents.FindAll(d => d.Matches(spec)))
             {
                 foreach (KeyValuePair<string, object> field in values)
                 {

@@ -12,7 +12,8 @@ namespace DataStore
     /// The job data as documents, in the job's database (Job_ with the JobId): collections
     /// Content, PageUrl and DownloadFile, whose documents hold the same fields as the SQL job
     /// tables (JobTables), ID included. A condition is read as field=value pairs joined by "and"
-    /// (values quoted or not); an id list as comma-separated IDs.
+    /// (values quoted or not); an id list as comma-separated IDs. Documents are matched by their
+    /// ID, and every change is written through the collection.
     /// </summary>
     public partial class MongoJobDatabase
     {
@@ -49,11 +50,20 @@ namespace DataStore
                 Match match = Regex.Match(pair, @"^\s*\[?([^=\]\s]+)\]?\s*=\s*'?(.*?)'?\s*$");
                 if (match.Success)
                 {
-                    int number;
-                    spec[match.Groups[1].Value] = match.Groups[1].Value == "ID" && int.TryParse(match.Groups[2].Value, out number) ? (object)number : match.Groups[2].Value;
+                    spec[match.Groups[1].Value] = Value(match.Groups[1].Value, match.Groups[2].Value);
                 }
             }
             return spec;
+        }
+
+        /// <summary>
+        /// A field's value as the documents hold it: the ID and the flags 已发, IsNewRecord and
+        /// IsSelected as numbers (the SQL tables' INT columns), the rest as text.
+        /// </summary>
+        private static object Value(string field, string text)
+        {
+            int number;
+            return (field == "ID" || field == "已发" || field == "IsNewRecord" || field == "IsSelected") && int.TryParse(text, out number) ? (object)number : text;
         }
 
         private static List<Document> ByIds(IMongoCollection collection, string ids)
@@ -128,8 +138,8 @@ namespace DataStore
 
         private List<Document> Matching(List<Document> documents, string condition)
         {
-            Document spec = Spec(condition);
-            return documents.FindAll(d => Content.Find(spec).Contains(d));
+            List<object> ids = Content.Find(Spec(condition)).ConvertAll(d => d["ID"]);
+            return documents.FindAll(d => ids.Contains(d["ID"]));
         }
 
         public override bool DeletePageUrl(string Condition)
@@ -229,7 +239,7 @@ namespace DataStore
                 }
                 else
                 {
-                    record["已发"] = 1;
+                    Content.Update(new Document("已发", 1), new Document("ID", record["ID"]));
                 }
             }
             return true;
@@ -260,19 +270,21 @@ namespace DataStore
         public override string UpdataJobRecord(string id, Dictionary<string, string> record)
         {
             List<Document> found = ByIds(Content, id);
+            Document values = new Document();
+            foreach (KeyValuePair<string, string> field in record)
+            {
+                values[field.Key] = Value(field.Key, field.Value);
+            }
             foreach (Document document in found)
             {
-                foreach (KeyValuePair<string, string> field in record)
-                {
-                    document[field.Key] = field.Value;
-                }
+                Content.Update(values, new Document("ID", document["ID"]));
             }
             return found.Count.ToString();
         }
 
         public override bool UpdataJobField(string condition, string fieldName, string val)
         {
-            Content.Update(new Document(fieldName, val), Spec(condition));
+            Content.Update(new Document(fieldName, Value(fieldName, val)), Spec(condition));
             return true;
         }
 
@@ -284,7 +296,7 @@ namespace DataStore
         public override int DeleteJobField(string condition, string colName, string equalvalue)
         {
             Document spec = Spec(condition);
-            spec[colName] = equalvalue;
+            spec[colName] = Value(colName, equalvalue);
             return Remove(Content, Content.Find(spec));
         }
 
@@ -325,7 +337,7 @@ namespace DataStore
             record["IsSelected"] = 0;
             foreach (KeyValuePair<string, string> field in SelectedValues)
             {
-                record[field.Key] = field.Value;
+                record[field.Key] = Value(field.Key, field.Value);
             }
             return Insert(Content, record).ToString();
         }
