@@ -84,6 +84,7 @@ namespace Tests
             tool.OnCreate(map);
             tool.SetCurrentLayer(lineLayer);
 
+            Assert.True(tool.Enabled);
             tool.OnMouseDown(1, 0, 100, 500);
             tool.OnMouseDown(1, 0, 25, 537);
 

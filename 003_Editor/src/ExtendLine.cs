@@ -50,7 +50,7 @@ namespace Editor
 		{
 			get
 			{
-				return false;
+				return true;
 			}
 		}
 
@@ -354,20 +354,36 @@ namespace Editor
 					IWorkspaceEdit pFWorkspaceEdit;
 					tempFtLyr = myLayer;
 					// The layer's workspace must support IWorkspaceEdit for this cast. The store
-					// is wrapped in one edit operation, and StopEditing(true) saves the change.
+					// is wrapped in one edit operation, and StopEditing(true) saves the change; a
+					// failed store aborts the operation and ends the session without saving.
 					pFWorkspaceEdit = (IWorkspaceEdit)((IDataset)tempFtLyr.FeatureClass).Workspace;
 					//启动编辑
 					pFWorkspaceEdit.StartEditing(true);
 					pFWorkspaceEdit.StartEditOperation();
-					pFeature.Shape = tempPolyline;
-					pFeature.Store();
-					pFWorkspaceEdit.StopEditOperation();
+					try
+					{
+						pFeature.Shape = tempPolyline;
+						pFeature.Store();
+						pFWorkspaceEdit.StopEditOperation();
+					}
+					catch
+					{
+						//保存失败时放弃此次编辑
+						pFWorkspaceEdit.AbortEditOperation();
+						pFWorkspaceEdit.StopEditing(false);
+						throw;
+					}
 					pFWorkspaceEdit.StopEditing(true);
 
 					// Clearing the target line makes the next click start a new extend.
 					m_BaseGemometry = null;
 				}
 
+			}
+			//释放游标
+			if (System.Runtime.InteropServices.Marshal.IsComObject(pFCursor))
+			{
+				System.Runtime.InteropServices.Marshal.ReleaseComObject(pFCursor);
 			}
 
 			//刷新视图

@@ -1,7 +1,7 @@
 // Does the host's part for the ExtendLine tool and no more: builds a map with one polyline layer
 // from the lines given (points "x,y;x,y;..."), shown 1 map unit a pixel on an 800x600 display,
 // creates ExtendLine, hands it the map (OnCreate), sets the current layer, sends the two clicks
-// (pixel positions) and prints each line after the edit.
+// (pixel positions) when the tool says it is enabled and prints each line after the edit.
 // Usage: ArcGISHost.exe <target line> <line to extend> <x1> <y1> <x2> <y2>
 using System;
 using System.Collections.Generic;
@@ -44,8 +44,12 @@ namespace ArcGISHost
             Editor.ExtendLine tool = new Editor.ExtendLine();
             tool.OnCreate(map);
             tool.SetCurrentLayer(layer);
-            tool.OnMouseDown(1, 0, int.Parse(args[2]), int.Parse(args[3]));
-            tool.OnMouseDown(1, 0, int.Parse(args[4]), int.Parse(args[5]));
+            // A host lets the tool be used only while the tool says it is enabled.
+            if (tool.Enabled)
+            {
+                tool.OnMouseDown(1, 0, int.Parse(args[2]), int.Parse(args[3]));
+                tool.OnMouseDown(1, 0, int.Parse(args[4]), int.Parse(args[5]));
+            }
 
             foreach (IFeature feature in features)
             {

@@ -81,6 +81,7 @@ namespace ESRI.ArcGIS.Geodatabase
         void StartEditing(bool withUndoRedo);
         void StartEditOperation();
         void StopEditOperation();
+        void AbortEditOperation();
         void StopEditing(bool saveEdits);
         bool IsBeingEdited();
     }
@@ -150,19 +151,33 @@ namespace ESRI.ArcGIS.Geodatabase
     public class Workspace : IWorkspace, IWorkspaceEdit
     {
         internal readonly List<FeatureClass> Classes = new List<FeatureClass>();
-        private Dictionary<Feature, IGeometry> before;
+        private Dictionary<Feature, IGeometry> before, beforeOperation;
         private bool inOperation;
 
-        public void StartEditing(bool withUndoRedo)
+        private Dictionary<Feature, IGeometry> Shapes()
         {
-            before = new Dictionary<Feature, IGeometry>();
+            Dictionary<Feature, IGeometry> shapes = new Dictionary<Feature, IGeometry>();
             foreach (FeatureClass featureClass in Classes)
             {
                 foreach (Feature feature in featureClass.Features)
                 {
-                    before[feature] = feature.ShapeCopy;
+                    shapes[feature] = feature.ShapeCopy;
                 }
             }
+            return shapes;
+        }
+
+        private static void Restore(Dictionary<Feature, IGeometry> shapes)
+        {
+            foreach (KeyValuePair<Feature, IGeometry> shape in shapes)
+            {
+                shape.Key.Shape = shape.Value;
+            }
+        }
+
+        public void StartEditing(bool withUndoRedo)
+        {
+            before = Shapes();
         }
 
         public void StartEditOperation()
@@ -171,6 +186,7 @@ namespace ESRI.ArcGIS.Geodatabase
             {
                 throw new InvalidOperationException("StartEditOperation outside an edit session");
             }
+            beforeOperation = Shapes();
             inOperation = true;
         }
 
@@ -179,14 +195,20 @@ namespace ESRI.ArcGIS.Geodatabase
             inOperation = false;
         }
 
+        /// <summary>
+        /// Ends the operation and gives the features back the shapes they had when it started.
+        /// </summary>
+        public void AbortEditOperation()
+        {
+            Restore(beforeOperation);
+            inOperation = false;
+        }
+
         public void StopEditing(bool saveEdits)
         {
             if (!saveEdits)
             {
-                foreach (KeyValuePair<Feature, IGeometry> shape in before)
-                {
-                    shape.Key.Shape = shape.Value;
-                }
+                Restore(before);
             }
             before = null;
             inOperation = false;
