@@ -30,7 +30,7 @@ namespace DataStore
         public override String SqlUpdateTemp
         {
             // These are shell-style text templates for the user, not statements the class runs.
-            get { return "update({标题:\"\"},{$set{已发:true}})"; }
+            get { return "update({标题:\"\"},{$set:{已发:true}})"; }
         }
         public override String SqlDeleteTemp
         {

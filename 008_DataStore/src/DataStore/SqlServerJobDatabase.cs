@@ -35,8 +35,7 @@ namespace DataStore
         }
         public override String SqlReplaceTemp
         {
-            // Mixes bracket quoting with backticks around 标题 inside replace.
-            get { return "UPDATE [Data_Content_任务ID] SET [标题]=replace(`标题`,'原字符串','新字符串')"; }
+            get { return "UPDATE [Data_Content_任务ID] SET [标题]=replace([标题],'原字符串','新字符串')"; }
         }
         public override JobConfig LJob
         {
