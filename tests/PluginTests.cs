@@ -26,8 +26,8 @@ namespace Tests
             IBBSEasy plugin = new 优酷电视剧.YouKuTv();
             string html = "<a onclick=\"episode.show('reload_1',1)\"></a><a onclick=\"episode.show('reload_2',2)\"></a>";
 
-            Assert.Equal(html + "<reply>{\"ep\":1}{\"ep\":2}</reply>", plugin.ChangeContentHtml("http://www.youku.com/show/1.html", html));
-            Assert.Equal("<p></p><reply></reply>", plugin.ChangeContentHtml("http://www.youku.com/show/1.html", "<p></p>"));
+            Assert.Equal(html + "<reply>{\"ep\":1}{\"ep\":2}</reply>", plugin.ChangeContentHtml("http://www.youku.com/show_page/id_z1a2b3c.html", html));
+            Assert.Equal("<p></p><reply></reply>", plugin.ChangeContentHtml("http://www.youku.com/show_page/id_z1a2b3c.html", "<p></p>"));
         }
 
         [Fact]

@@ -48,8 +48,9 @@ namespace 优酷电视剧
 
             foreach (Match m in mc)
             {
-                // The {0} slot fills both divid and __ro. For id 3, both become reload_3.
-                string url = string.Format("http://www.youku.com/show_episode/id_z37d66582d70311e29748.html?dt=json&divid={0}&__rt=1&__ro={0}", "reload_" + m.Groups[1].Value);
+                // The {0} slot fills both divid and __ro. For id 3, both become reload_3. The {1}
+                // slot is the show's id, taken from the page address (id_XXX.html).
+                string url = string.Format("http://www.youku.com/show_episode/id_{1}.html?dt=json&divid={0}&__rt=1&__ro={0}", "reload_" + m.Groups[1].Value, getInside(pageurl, "id_", ".html"));
                 WebClient wc = new WebClient();
                 wc.Encoding = Encoding.UTF8;
                 // Requests run one at a time in page order. If any download throws, the exception
