@@ -81,6 +81,7 @@ namespace CalleTec
             // 
             // ruleTabPage
             // 
+            this.ruleTabPage.Controls.Add(this.dataCountLabel);
             this.ruleTabPage.Controls.Add(this.pageCountLabel);
             this.ruleTabPage.Controls.Add(this.nextPageGroupBox);
             this.ruleTabPage.Location = new System.Drawing.Point(4, 22);
