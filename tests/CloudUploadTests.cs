@@ -48,7 +48,8 @@ namespace Tests
                 new CloudAccount("千脑网盘", "", "", "", "", ""),
                 new CloudAccount("金山快盘", "", "", "consumer", "secret", "no token"),
                 new CloudAccount("360云盘", "x", "", "", "", ""),
-                new CloudAccount("百度网盘", "x", "", "", "", ""));
+                new CloudAccount("百度网盘", "x", "", "", "", ""),
+                new CloudAccount("YunFile", "yf2", "", "", "", ""));
 
             Assert.Equal(new[] { "YunFile" }, links.Keys);
         }

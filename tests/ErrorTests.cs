@@ -26,6 +26,15 @@ namespace Tests
         /// </summary>
         private static string Shown(string handler, object args)
         {
+            Type program = typeof(Shell.MainForm).Assembly.GetType("App.Dialogs.Program");
+            return Shown(() => program.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { null, args }));
+        }
+
+        /// <summary>
+        /// Runs the call and closes the window it shows; the title of that window.
+        /// </summary>
+        internal static string Shown(Action call)
+        {
             string title = null;
             Thread closer = new Thread(() =>
             {
@@ -43,8 +52,7 @@ namespace Tests
                 }
             });
             closer.Start();
-            Type program = typeof(Shell.MainForm).Assembly.GetType("App.Dialogs.Program");
-            program.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new[] { null, args });
+            call();
             closer.Join();
             return title;
         }

@@ -121,6 +121,12 @@ namespace Tests
             Assert.Equal(new[] { "article", "stat" }, package.Tables);
             Assert.Equal(new[] { "user", "t_log" }, package.ExtractTableNames("select * from [Prefix]user where id=1\nno table here\ninsert into `t_log` (a) values(1)"));
             Assert.False(new DatabaseModulePackage(Paths.ModDir + "none.dbm").ImportModule());
+
+            string broken = Paths.ModDir + "broken.dbm";
+            Lv.ZipStorer zip = Lv.ZipStorer.Create(broken, "");
+            zip.AddStream(Lv.ZipStorer.Compression.Deflate, "module.xml", new MemoryStream(System.Text.Encoding.UTF8.GetBytes("<?xml version=\"1.0\"?><r><Sql>select 1</Sql></r>")), DateTime.Now, "");
+            zip.Close();
+            Assert.False(new DatabaseModulePackage(broken).ImportModule());
         }
 
         [Theory]
@@ -200,6 +206,13 @@ namespace Tests
             Assert.Equal("任务帮助", HelpBinder.HelpEntries["job"].Text);
             view.Close();
             form.Close();
+
+            Lv.UI.Help untagged = new Lv.UI.Help();
+            Panel other = new Panel();
+            other.Controls.Add(untagged);
+            Assert.Equal("需修复", ErrorTests.Shown(() => HelpBinder.AttachHelpHandlers(other)));
+            untagged.PerformClick();
+            Assert.Empty(Application.OpenForms.OfType<Lv.UI.HelpView>());
         }
 
         [Fact]

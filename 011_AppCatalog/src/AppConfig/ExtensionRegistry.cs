@@ -21,14 +21,15 @@ namespace AppConfig
 	{
 		/// <summary>
 		/// Taken by InitializeExtensions, EnableApp, DisableApp and ActivateApp while they replace
-		/// or change LoadedApps and DisabledApps.
+		/// or change LoadedApps and DisabledApps, and (as infoLock) by SaveAppInfo.
 		/// </summary>
 		static private readonly object _lck_r = new object();
 
 		/// <summary>
-		/// Taken only by SaveAppInfo around changes to AppInfos.
+		/// Taken by SaveAppInfo around changes to AppInfos; the same lock as _lck_r, under which
+		/// InitializeExtensions replaces AppInfos.
 		/// </summary>
-		static public object infoLock = new object();
+		static public object infoLock = _lck_r;
 		static public Dictionary<string, IApp> DisabledApps = new Dictionary<string, IApp>();
 
         static public Dictionary<string, IApp> LoadedApps = new Dictionary<string, IApp>();
@@ -352,7 +353,8 @@ namespace AppConfig
 
 
         /// <summary>
-        /// Adds or overwrites the record under job.VerDllName; null is ignored.
+        /// Overwrites the record with the same VerDllName under its key (the app's English name),
+        /// or adds the record under job.VerDllName; null is ignored.
         /// </summary>
         static public void SaveAppInfo(AppInfo job)
         {
@@ -360,13 +362,21 @@ namespace AppConfig
             {
                 lock (infoLock)
                 {
-                    if (ExtensionRegistry.AppInfos.ContainsKey(job.VerDllName))
+                    string key = job.VerDllName;
+                    foreach (KeyValuePair<string, AppInfo> pair in ExtensionRegistry.AppInfos)
                     {
-                        ExtensionRegistry.AppInfos[job.VerDllName] = job;
+                        if (pair.Value.VerDllName == job.VerDllName)
+                        {
+                            key = pair.Key;
+                        }
+                    }
+                    if (ExtensionRegistry.AppInfos.ContainsKey(key))
+                    {
+                        ExtensionRegistry.AppInfos[key] = job;
                     }
                     else
                     {
-                        ExtensionRegistry.AppInfos.Add(job.VerDllName, job);
+                        ExtensionRegistry.AppInfos.Add(key, job);
                     }
                 }
 

@@ -27,7 +27,10 @@ namespace AppConfig
 					{
 						System.Windows.Forms.MessageBox.Show((("控件" + control.Name) + "没有设置帮助Id,请检查"), "需修复");
 					}
-					control.Click += HelpBinder.OnHelpClick;
+					else
+					{
+						control.Click += HelpBinder.OnHelpClick;
+					}
 				}
 				else
 				{
@@ -111,7 +114,7 @@ namespace AppConfig
 				{
 					try
 					{
-						HtmlHelp.ShowHelpFile("help.chm::/" + topic);
+						HtmlHelp.ShowHelpFile(chmPath + "::/" + topic);
 						return;
 					}
 					catch

@@ -72,9 +72,9 @@ namespace AppManagement
         public static int InsertCron(string name, string no)
         {
             //添加一个爬虫
-            string sql = "insert into Cron (CronName,CronOrder,ModifyOn,Enable) values('" + Lv.Text.accessAddSlash(name) + "',1,'" + DateTime.Now.ToString("yyyyMMddHHmmss") + "',1);";
+            string sql = "insert into Cron (CronName,CronOrder,ModifyOn,Enable) values('" + Lv.Text.accessAddSlash(name) + "'," + Globals.DbOperator.Marker(0) + ",'" + DateTime.Now.ToString("yyyyMMddHHmmss") + "',1);";
             // Returns the identity value assigned to the new row.
-            int id = Globals.DbOperator.ExeSqlIdentity(sql);
+            int id = Globals.DbOperator.ExeSqlIdentity(sql, no);
 
             return id;
         }

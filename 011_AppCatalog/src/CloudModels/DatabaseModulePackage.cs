@@ -67,50 +67,56 @@ namespace CloudModels
                         string ModuleFile = AppConfig.Paths.BinDirectory + Lv.Text.RadomFileNameWithoutExt() + ".xml";
 
                         Lv.ZipStorer zip = Lv.ZipStorer.Open(this.mFileName, FileAccess.Read);
-                        List<Lv.ZipStorer.ZipFileEntry> dirs = zip.ReadCentralDir();
-
-                        foreach (Lv.ZipStorer.ZipFileEntry entry in dirs)
+                        try
                         {
-                            if (entry.FilenameInZip.ToLower().EndsWith(".xml"))
+                            List<Lv.ZipStorer.ZipFileEntry> dirs = zip.ReadCentralDir();
+
+                            foreach (Lv.ZipStorer.ZipFileEntry entry in dirs)
                             {
-                                // Every .xml entry is extracted to the same temporary path, so the
-                                // archive is expected to hold a single module XML.
-                                zip.ExtractFile(entry, ModuleFile);
-                            }
-                            else if (entry.FilenameInZip.ToLower().EndsWith(".dll"))
-                            {
-                                string DllPath = AppConfig.Paths.PersonAppPath + entry.FilenameInZip;
-                                // Entries whose name resolves outside PersonAppPath, such as one
-                                // starting with "..\", are skipped and never extracted or recorded
-                                // as the plugin.
-                                if (!IsInsideFolder(AppConfig.Paths.PersonAppPath, DllPath))
+                                if (entry.FilenameInZip.ToLower().EndsWith(".xml"))
                                 {
-                                    continue;
+                                    // Every .xml entry is extracted to the same temporary path, so the
+                                    // archive is expected to hold a single module XML.
+                                    zip.ExtractFile(entry, ModuleFile);
                                 }
-                                // An existing DLL is never overwritten, but PluginFile is still
-                                // set to the entry name, so the module points at whatever file is
-                                // already there.
-                                if (!File.Exists(DllPath))
+                                else if (entry.FilenameInZip.ToLower().EndsWith(".dll"))
                                 {
-                                    zip.ExtractFile(entry, DllPath);
+                                    string DllPath = AppConfig.Paths.PersonAppPath + entry.FilenameInZip;
+                                    // Entries whose name resolves outside PersonAppPath, such as one
+                                    // starting with "..\", are skipped and never extracted or recorded
+                                    // as the plugin.
+                                    if (!IsInsideFolder(AppConfig.Paths.PersonAppPath, DllPath))
+                                    {
+                                        continue;
+                                    }
+                                    // An existing DLL is never overwritten, but PluginFile is still
+                                    // set to the entry name, so the module points at whatever file is
+                                    // already there.
+                                    if (!File.Exists(DllPath))
+                                    {
+                                        zip.ExtractFile(entry, DllPath);
+                                    }
+                                    this.PluginFile = entry.FilenameInZip;
                                 }
-                                this.PluginFile = entry.FilenameInZip;
                             }
                         }
-                        zip.Close();
+                        finally
+                        {
+                            zip.Close();
+                        }
 
-                        // Deserialize records its failures in LastError instead of throwing, so
-                        // true here only means an XML entry was extracted.
+                        // Deserialize records its failures in LastError instead of throwing, and
+                        // tells whether the module was read.
                         if (File.Exists(ModuleFile))
                         {
-                            Deserialize(ModuleFile, IncludeModuleDll);
+                            bool read = Deserialize(ModuleFile, IncludeModuleDll);
                             try
                             {
                                 File.Delete(ModuleFile);
                             }
                             catch { }
 
-                            return true;
+                            return read;
                         }
                         else
                         {
@@ -170,20 +176,24 @@ namespace CloudModels
 
                     Lv.ZipStorer zip = Lv.ZipStorer.Create(FileName, "");
                     zip.EncodeUTF8 = true;
-
-                    // The entry is always named module.xml, but the importer accepts any entry
-                    // ending in .xml.
-                    zip.AddStream(Lv.ZipStorer.Compression.Deflate, "module.xml", new MemoryStream(Encoding.UTF8.GetBytes(Content)), DateTime.Now, "");
-
-
-                    if ((!string.IsNullOrEmpty(PluginFile)) && File.Exists(AppConfig.Paths.PersonAppPath + PluginFile))
+                    try
                     {
-                        // The plugin is stored uncompressed under its path relative to
-                        // PersonAppPath, which is where ImportModule extracts it back to.
-                        zip.AddFile(Lv.ZipStorer.Compression.Store, AppConfig.Paths.PersonAppPath + PluginFile, PluginFile, "");
-                    }
+                        // The entry is always named module.xml, but the importer accepts any entry
+                        // ending in .xml.
+                        zip.AddStream(Lv.ZipStorer.Compression.Deflate, "module.xml", new MemoryStream(Encoding.UTF8.GetBytes(Content)), DateTime.Now, "");
 
-                    zip.Close();
+
+                        if ((!string.IsNullOrEmpty(PluginFile)) && File.Exists(AppConfig.Paths.PersonAppPath + PluginFile))
+                        {
+                            // The plugin is stored uncompressed under its path relative to
+                            // PersonAppPath, which is where ImportModule extracts it back to.
+                            zip.AddFile(Lv.ZipStorer.Compression.Store, AppConfig.Paths.PersonAppPath + PluginFile, PluginFile, "");
+                        }
+                    }
+                    finally
+                    {
+                        zip.Close();
+                    }
 
                     try
                     {
@@ -385,7 +395,7 @@ namespace CloudModels
             }
         }
 
-        private void Deserialize(string FilePath, bool IncludeModuleDll)
+        private bool Deserialize(string FilePath, bool IncludeModuleDll)
         {
             try
             {
@@ -401,7 +411,8 @@ namespace CloudModels
                 System.Xml.XmlElement xmlDocElement = xmlDoc.DocumentElement;
 
                 // A missing element makes SelectSingleNode return null and throws. The exception
-                // is caught below, so fields assigned before that point keep their new values.
+                // is caught below and the read fails; fields assigned before that point keep their
+                // new values.
                 this.mSql = xmlDocElement.SelectSingleNode("Sql").InnerText;
 
                 if (IncludeModuleDll)
@@ -443,10 +454,12 @@ namespace CloudModels
                 {
                     mCompareStrList.Add(labelNode.InnerText);
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 mErrorString = ex.Message + ex.StackTrace;
+                return false;
             }
         }
 

@@ -305,39 +305,51 @@ namespace CloudModels
                         tempFile = Paths.TempDownPath + Text.RadomFileNameWithoutExt() + ".xml";
 
                         var sz = Lv.ZipStorer.Open(_moduleFilePath, FileAccess.Read);
-                        var dir = sz.ReadCentralDir();// 获取此档案在ZIP里面的目录
-
-                        foreach (var zz in dir)
+                        try
                         {
-                            if (zz.FilenameInZip.ToLower().EndsWith(".xml"))
+                            var dir = sz.ReadCentralDir();// 获取此档案在ZIP里面的目录
+
+                            foreach (var zz in dir)
                             {
-                                sz.ExtractFile(zz, tempFile);// 解压缩文件到指定名称
-                            }
-                            else if (zz.FilenameInZip.ToLower().EndsWith(".dll"))
-                            {
-                                //如果没有下载过dll需要解压
-                                dllName = Paths.SoftwareDir + zz.FilenameInZip;
-                                if (!IsInsideDirectory(Paths.SoftwareDir, dllName))
+                                if (zz.FilenameInZip.ToLower().EndsWith(".xml"))
                                 {
-                                    continue;
+                                    sz.ExtractFile(zz, tempFile);// 解压缩文件到指定名称
                                 }
-                                if (!File.Exists(dllName))
+                                else if (zz.FilenameInZip.ToLower().EndsWith(".dll"))
                                 {
-                                    sz.ExtractFile(zz, dllName);
+                                    //如果没有下载过dll需要解压
+                                    dllName = Paths.SoftwareDir + zz.FilenameInZip;
+                                    if (!IsInsideDirectory(Paths.SoftwareDir, dllName))
+                                    {
+                                        continue;
+                                    }
+                                    if (!File.Exists(dllName))
+                                    {
+                                        sz.ExtractFile(zz, dllName);
+                                    }
+                                    _pluginFile = zz.FilenameInZip;
                                 }
-                                _pluginFile = zz.FilenameInZip;
                             }
                         }
-                        sz.Close();//关闭Zip
+                        finally
+                        {
+                            sz.Close();//关闭Zip
+                        }
 
                         if (File.Exists(tempFile))
                         {
-                            ReadFile_xml(tempFile, localize);
                             try
                             {
-                                File.Delete(tempFile);
+                                ReadFile_xml(tempFile, localize);
                             }
-                            catch { }
+                            finally
+                            {
+                                try
+                                {
+                                    File.Delete(tempFile);
+                                }
+                                catch { }
+                            }
 
                             return true;
                         }
@@ -384,13 +396,19 @@ namespace CloudModels
                     string moduleXml = CreateModuleXml();
                     ZipStorer sz = ZipStorer.Create(moduleFilePath, "");
                     sz.EncodeUTF8 = true;
-                    MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(moduleXml));
-                    sz.AddStream(ZipStorer.Compression.Deflate, "module.xml", ms, DateTime.Now, "");
-                    if (!string.IsNullOrEmpty(_pluginFile) && File.Exists(Paths.SoftwareDir + _pluginFile))
+                    try
                     {
-                        sz.AddFile(ZipStorer.Compression.Deflate, Paths.SoftwareDir + _pluginFile, _pluginFile, "");
+                        MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(moduleXml));
+                        sz.AddStream(ZipStorer.Compression.Deflate, "module.xml", ms, DateTime.Now, "");
+                        if (!string.IsNullOrEmpty(_pluginFile) && File.Exists(Paths.SoftwareDir + _pluginFile))
+                        {
+                            sz.AddFile(ZipStorer.Compression.Deflate, Paths.SoftwareDir + _pluginFile, _pluginFile, "");
+                        }
                     }
-                    sz.Close();
+                    finally
+                    {
+                        sz.Close();
+                    }
                     return true;
                 }
                 return false;
@@ -705,7 +723,10 @@ namespace CloudModels
 
                 string postDataStr = Text.GetInsideStr(content, "<PostData>", "</PostData>");
 
-                ParsePostData(postDataStr);
+                if (!ParsePostData(postDataStr))
+                {
+                    return false;
+                }
                 
                 if (_UploadDic.Count > 0)
                 {
@@ -777,7 +798,7 @@ namespace CloudModels
         /// <summary>
         /// 解析提交数据，得到普通字段与上传字段
         /// </summary>
-        public void ParsePostData(string postDataStr)
+        public bool ParsePostData(string postDataStr)
         {
             try
             {
@@ -874,10 +895,12 @@ namespace CloudModels
                         }
                     }
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 _information = ex.Message + ex.StackTrace;
+                return false;
             }
         }
 

@@ -47,9 +47,9 @@ namespace CloudUpload
                 // check is what keeps failed services out of the result.
                 if (Lv.CheckInput.IsUrl(FUrl))
                 {
-                    // Add throws ArgumentException if two accounts with the same ServiceName both
-                    // return a URL.
-                    FLists.Add(FObjC.ServiceName, FUrl);
+                    // Of two accounts with the same ServiceName that both return a URL, the later
+                    // one's link is kept.
+                    FLists[FObjC.ServiceName] = FUrl;
                 }
             }
 

@@ -49,11 +49,18 @@ namespace QianNaoUpload
 				fields.Add(creator.CreateFieldData("returnUrl", ""));
 				fields.Add(creator.CreateFieldData("desc", ""));
 				FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-				// The whole file is read into memory; above int.MaxValue bytes Convert.ToInt32
-				// throws OverflowException.
-				byte[] data = new byte[fs.Length];
-				fs.Read(data, 0, Convert.ToInt32(fs.Length));
-				fs.Close();
+				byte[] data;
+				try
+				{
+					// The whole file is read into memory; above int.MaxValue bytes Convert.ToInt32
+					// throws OverflowException.
+					data = new byte[fs.Length];
+					fs.Read(data, 0, Convert.ToInt32(fs.Length));
+				}
+				finally
+				{
+					fs.Close();
+				}
 				fields.Add(creator.CreateFieldData("file", fileName, data));
 				http.BinaryData = creator.JoinBytes(fields);
 				http.Proc();

@@ -47,10 +47,17 @@ namespace Uploading
 			// The whole file is read into memory; FileShare.Read lets other readers keep it open
 			// meanwhile.
 			System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-			byte[] bytes = new byte[fs.Length];
-			// Convert.ToInt32 throws OverflowException for files larger than int.MaxValue bytes.
-			fs.Read(bytes, 0, Convert.ToInt32(fs.Length));
-			fs.Close();
+			byte[] bytes;
+			try
+			{
+				bytes = new byte[fs.Length];
+				// Convert.ToInt32 throws OverflowException for files larger than int.MaxValue bytes.
+				fs.Read(bytes, 0, Convert.ToInt32(fs.Length));
+			}
+			finally
+			{
+				fs.Close();
+			}
 
 			list.Add(createBytes.CreateFieldData("file", fileName, bytes));
 			list.Add(createBytes.CreateFieldData("Upload", "Submit Query"));

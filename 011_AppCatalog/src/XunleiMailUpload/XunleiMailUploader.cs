@@ -108,8 +108,8 @@ namespace XunleiMailUpload
             string Address = @"http://kuai.xunlei.com/webfilemail_interface?action=webfilemail_upload_check&recver_email=&msg=&isfujiantong=1&cachetime=1362124285393&app_id={0}&host={1}&time={2}&rand={3}&client_ip={4}&version={5}&md5_key={6}&files={8},{7}";
 
             // Note that {8} comes before {7}, so files is sent as "name,length". The file name is
-            // URL-decoded, not encoded, before it is inserted.
-            Address = String.Format(Address, this.AddressToken, this.AddressSalt, mTimeNow, mRandomString, mIp, mUploadTimeMd5, md5_key, FileLength, System.Web.HttpUtility.UrlDecode(FileName, System.Text.Encoding.UTF8));
+            // URL-encoded before it is inserted.
+            Address = String.Format(Address, this.AddressToken, this.AddressSalt, mTimeNow, mRandomString, mIp, mUploadTimeMd5, md5_key, FileLength, System.Web.HttpUtility.UrlEncode(FileName, System.Text.Encoding.UTF8));
 
             return Address;
         }
@@ -162,11 +162,18 @@ namespace XunleiMailUpload
                 Forms.Add(mBytes.CreateFieldData("uid", this.AddressToken));
 
                 System.IO.FileStream fs = new System.IO.FileStream(AppPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-                // The whole file is read into memory. Files larger than int.MaxValue bytes make
-                // Convert.ToInt32 throw.
-                byte[] bk = new byte[fs.Length];
-                fs.Read(bk, 0, Convert.ToInt32(fs.Length));
-                fs.Close();
+                byte[] bk;
+                try
+                {
+                    // The whole file is read into memory. Files larger than int.MaxValue bytes make
+                    // Convert.ToInt32 throw.
+                    bk = new byte[fs.Length];
+                    fs.Read(bk, 0, Convert.ToInt32(fs.Length));
+                }
+                finally
+                {
+                    fs.Close();
+                }
 
                 Forms.Add(mBytes.CreateFieldData("Filedata", FileName, bk));
                 Forms.Add(mBytes.CreateFieldData("Upload", "Submit Query"));
@@ -251,7 +258,7 @@ namespace XunleiMailUpload
             Random mRandom = new Random();
             for (int i = 0; i < Length; i++)
             {
-                mResult = mResult + mLetters[mRandom.Next(0, mMax)];
+                mResult = mResult + mLetters[mRandom.Next(0, mMax + 1)];
             }
             return mResult;
         }

@@ -256,11 +256,18 @@ namespace KuaiPan.Client
             H.Address = GetWithsignUrl(String.Format(UploadFileUrl, 1, H.Address), dicParam);
             //截取文件大小和名称
             FileStream file = new FileStream(fullName, FileMode.Open, FileAccess.Read, FileShare.Read);
-            // The whole file is held in memory, and Convert.ToInt32 throws for files larger than
-            // Int32.MaxValue bytes.
-            byte[] buffer = new byte[file.Length];
-            file.Read(buffer, 0, Convert.ToInt32(file.Length));
-            file.Close();
+            byte[] buffer;
+            try
+            {
+                // The whole file is held in memory, and Convert.ToInt32 throws for files larger
+                // than Int32.MaxValue bytes.
+                buffer = new byte[file.Length];
+                file.Read(buffer, 0, Convert.ToInt32(file.Length));
+            }
+            finally
+            {
+                file.Close();
+            }
 
             byte[] fileItemBytes = Cm.CreateFieldData("file", FileName, buffer);
             bytesArrayList.Add(fileItemBytes);

@@ -170,6 +170,7 @@ namespace LorlaLor.Module
                 if (!ModuleFile.IsProcedure && length != ModuleFile.Tables.Count)
                 {
                         errStr = "您所使用的入库模块存在问题无法\r\n使用,请使用模块编辑器重新进行编辑";
+                    dbOperator.Close();
                     return false;
                 }
 
@@ -183,7 +184,7 @@ namespace LorlaLor.Module
 
                         if (ModuleFile.IsProcedure && ModuleFile.DatabaseType == DatabaseType.Oracle)
                         {
-                            str = str.Replace("exec", "begin");
+                            str = Strings.Replace(str, "exec", "begin", 1, 1);
                             if (str.EndsWith(";"))
                                 str = str + " end;";
                             else
@@ -211,6 +212,7 @@ namespace LorlaLor.Module
                                 {
                                     LogMessage("没有正确获取表的自增ID号(执行的语句:" + str + ")  ", false);
                                     errStr = "没有正确获取表的自增ID号(执行的语句:" + str + ")  ";
+                                    dbOperator.Close();
                                     return false;
                                 }
                             }
@@ -280,6 +282,11 @@ namespace LorlaLor.Module
             catch(Exception err)
             {
                 errStr = err.Message + err.TargetSite;
+                if (dbOperator != null)
+                {
+                    dbOperator.RollbackTrans();
+                    dbOperator.Close();
+                }
                 return false;
             }
         }
@@ -318,6 +325,7 @@ namespace LorlaLor.Module
                 case DatabaseType.MySql:
                     return Lv.Database.Static.MysqlAddSlash(s);
                 case DatabaseType.Sqlserver:
+                case DatabaseType.Oracle:
                     return Lv.Database.Static.SqlserverAddSlash(s);
                 case DatabaseType.Sqlite:
                     return Lv.Database.Static.SqliteAddSlash(s);

@@ -119,6 +119,10 @@ namespace LorlaLor.Table
                 _ErrMessage = eh.Message + eh.StackTrace.ToString();
                 return false;
             }
+            finally
+            {
+                DataBase.Close();
+            }
         }
         /// <summary>
         /// Reads the row for WebPostId, fills the properties from its XML, and then opens the
@@ -259,6 +263,10 @@ namespace LorlaLor.Table
                 _ErrMessage = eh.Message + eh.StackTrace.ToString();
                 return false;
             }
+            finally
+            {
+                DataBase.Close();
+            }
         }
         /// <summary>
         /// Rewrites the name, XML and modification time of the row matching WebPostId.
@@ -308,6 +316,10 @@ namespace LorlaLor.Table
             {
                 _ErrMessage = eh.Message + eh.StackTrace.ToString();
                 return false;
+            }
+            finally
+            {
+                DataBase.Close();
             }
         }
         /// <summary>

@@ -73,6 +73,18 @@ namespace Lv.Database
         }
 
         /// <summary>
+        /// Rolls back the running transaction, if there is one.
+        /// </summary>
+        public void RollbackTrans()
+        {
+            if (transaction != null)
+            {
+                transaction.Dispose();
+                transaction = null;
+            }
+        }
+
+        /// <summary>
         /// The marker that stands for the i-th value in a statement's text.
         /// </summary>
         public virtual string Marker(int i)
@@ -128,11 +140,11 @@ namespace Lv.Database
         /// <summary>
         /// Runs an insert; the id of the row it made, or 0 when it fails.
         /// </summary>
-        public int ExeSqlIdentity(string sql)
+        public int ExeSqlIdentity(string sql, params object[] values)
         {
             try
             {
-                Command(sql, new object[0]).ExecuteNonQuery();
+                Command(sql, values).ExecuteNonQuery();
                 int id = IdentitySql == null ? 0 : Convert.ToInt32(Command(IdentitySql, new object[0]).ExecuteScalar());
                 Error = "";
                 return id;
