@@ -73,7 +73,8 @@ namespace Lv.Database
         }
 
         /// <summary>
-        /// Rolls back the running transaction, if there is one.
+        /// Rolls back the running transaction, if there is one (disposing a transaction that was
+        /// not committed rolls it back).
         /// </summary>
         public void RollbackTrans()
         {
