@@ -32,6 +32,10 @@ namespace AppConfig
 				}
 				catch
 				{
+					// An unreadable file starts again from an empty root, which the next save writes.
+					document = new XmlDocument();
+					document.AppendChild(document.CreateXmlDeclaration("1.0", "utf-8", null));
+					document.AppendChild(document.CreateElement("root"));
 				}
 			}
 			else
