@@ -64,28 +64,26 @@ namespace 优酷电视剧
             return html + sb.ToString();
         }
 
-        private string getInside(string Str, string startstr, string endstr)
+        private string getInside(string str, string startstr, string endstr)
         {
-            StringComparison stringComparison = StringComparison.OrdinalIgnoreCase;
-            int num = Str.IndexOf(startstr, stringComparison);
-            if (num <= -1)
+            int start = str.IndexOf(startstr, StringComparison.OrdinalIgnoreCase);
+            if (start <= -1)
             {
                 return "";
             }
-            int num2 = Str.IndexOf(endstr, num + startstr.Length, stringComparison);
-            if (num2 == -1)
+            int end = str.IndexOf(endstr, start + startstr.Length, StringComparison.OrdinalIgnoreCase);
+            if (end == -1)
             {
                 return "";
             }
-            if (num >= num2)
+            if (start >= end)
             {
                 return "";
             }
-            int num3 = num + startstr.Length;
-            int length = num2;
-            if (num3 > 0 && length > num3)
+            int inside = start + startstr.Length;
+            if (inside > 0 && end > inside)
             {
-                return Str.Substring(num3, length - num3);
+                return str.Substring(inside, end - inside);
             }
             return "";
         }
