@@ -97,26 +97,24 @@ namespace 网易新闻
         /// Returns the text between the first startstr and the next endstr after it, ignoring case,
         /// or "" when either is missing or nothing lies between them.
         /// </summary>
-        private string getInside(string Str, string startstr, string endstr)
+        private string getInside(string str, string startstr, string endstr)
         {
-            StringComparison sc = StringComparison.OrdinalIgnoreCase;
-            int num;
-            if ((num = Str.IndexOf(startstr, sc)) > -1)
+            int start;
+            if ((start = str.IndexOf(startstr, StringComparison.OrdinalIgnoreCase)) > -1)
             {
-                int num2;
-                if ((num2 = Str.IndexOf(endstr, num + startstr.Length, sc)) == -1)
+                int end;
+                if ((end = str.IndexOf(endstr, start + startstr.Length, StringComparison.OrdinalIgnoreCase)) == -1)
                 {
                     return "";
                 }
-                if (num >= num2)
+                if (start >= end)
                 {
                     return "";
                 }
-                int startIndex = num + startstr.Length;
-                int num3 = num2;
-                if (startIndex > 0 && num3 > startIndex)
+                int startIndex = start + startstr.Length;
+                if (startIndex > 0 && end > startIndex)
                 {
-                    return Str.Substring(startIndex, num3 - startIndex);
+                    return str.Substring(startIndex, end - startIndex);
                 }
                 return "";
             }
