@@ -79,8 +79,8 @@ namespace PcOnlineComments
         public List<string> GetContentPages(string pageurl, string html)
         {
             List<string> list = new List<string>() ;
-            string t = "";
-            string a = "";
+            string threadId = "";
+            string total = "";
             // An "onlinephotolib&id=" marker marks a photo page, whose comments hang off the photo
             // address rather than the page address.
             string id = Text.GetInsideStr(html, "onlinephotolib&id=", "\"");
@@ -90,8 +90,8 @@ namespace PcOnlineComments
                 HttpProc hc = new HttpProc();
                 hc.Address = iframeurl;
                 hc.Proc();
-                t = Text.GetInsideStr(hc.ResHtml, "0/t", ".");
-                a = Text.GetInsideStr(hc.ResHtml, "comment_total(*)>", "<");
+                threadId = Text.GetInsideStr(hc.ResHtml, "0/t", ".");
+                total = Text.GetInsideStr(hc.ResHtml, "comment_total(*)>", "<");
             }
 
             else
@@ -102,21 +102,21 @@ namespace PcOnlineComments
                 HttpProc h = new HttpProc();
                 h.Address = iframeurl;
                 h.Proc();
-                t = Text.GetInsideStr(h.ResHtml, "0/t", ".");
-                a = Text.GetInsideStr(h.ResHtml, "total\":", ",");
+                threadId = Text.GetInsideStr(h.ResHtml, "0/t", ".");
+                total = Text.GetInsideStr(h.ResHtml, "total\":", ",");
             }
             // Both the thread id and the total must parse as integers, otherwise no comment pages
             // are listed and an empty list is returned.
-            if (CheckInput.IsInt(t) && CheckInput.IsInt(a))
+            if (CheckInput.IsInt(threadId) && CheckInput.IsInt(total))
             {
                 // Rounds the comment count up to whole pages of 30, matching "ps30" in the page
                 // URL; e.g. a total of 61 gives 3 pages, and a total of 0 gives no pages.
-                int page = (int)Math.Ceiling(double.Parse(a) / 30d);
+                int page = (int)Math.Ceiling(double.Parse(total) / 30d);
                 for (int i = 0; i < page; i++)
                 {
                     // Page numbers in the URL start at 1, so the zero-based loop index is shifted
                     // by one.
-                    list.Add(string.Format("http://cmt.pconline.com.cn/topic/a0/r1/p{0}/ps30/t{1}.html", i + 1, t));
+                    list.Add(string.Format("http://cmt.pconline.com.cn/topic/a0/r1/p{0}/ps30/t{1}.html", i + 1, threadId));
 
                 }
             }
