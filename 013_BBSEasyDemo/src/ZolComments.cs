@@ -12,7 +12,7 @@ namespace BBSEasyDemo
 {
     public class ZolComments : IBBSEasy
     {
-        private Object obj = new object();
+        private Object mergeLock = new object();
 
         #region IBBSEasy 成员
 
@@ -67,7 +67,7 @@ namespace BBSEasyDemo
             {
                 // The lock means only one merge, with its chain of page requests, runs at a time
                 // on this instance.
-                lock (obj)
+                lock (mergeLock)
                 {
                     Uri uri = new Uri(pageurl);
                     string host = uri.Host;
@@ -132,36 +132,36 @@ namespace BBSEasyDemo
             if (id != "")
             {
 
-                HttpProc hp_1 = new HttpProc();
+                HttpProc commentFrame = new HttpProc();
 
-                hp_1.Address = "http://comments.zol.com.cn/iframe_comment" + id;
-                hp_1.Proc();
-                string r = hp_1.ResHtml;
+                commentFrame.Address = "http://comments.zol.com.cn/iframe_comment" + id;
+                commentFrame.Proc();
+                string commentHtml = commentFrame.ResHtml;
                 //提取评论总数
-                string num = Lv.Text.GetInsideStr(r, "共<span id=\"total2\">", "<");
-                if (num == "")
+                string total = Lv.Text.GetInsideStr(commentHtml, "共<span id=\"total2\">", "<");
+                if (total == "")
                 {
                     // Fallback pattern for when the total2 span is absent; the matched text is
                     // stripped of markup and trimmed so the integer check below can pass.
-                    num = Lv.Text.GetInsideStr(r, "共<span(*)>", "</span");
-                    if (num != "")
-                        num = Lv.Text.NoHTML(num);
-                    if (num != "")
-                        num = num.Trim();
+                    total = Lv.Text.GetInsideStr(commentHtml, "共<span(*)>", "</span");
+                    if (total != "")
+                        total = Lv.Text.NoHTML(total);
+                    if (total != "")
+                        total = total.Trim();
                 }
 
-                string kindId = Lv.Text.GetInsideStr(r, "var kind_id = ", ";");
-                string docId = Lv.Text.GetInsideStr(r, "doc_id = ", ";");
+                string kindId = Lv.Text.GetInsideStr(commentHtml, "var kind_id = ", ";");
+                string docId = Lv.Text.GetInsideStr(commentHtml, "doc_id = ", ";");
 
                 // The count and the kind id must both be integers before any address is built;
                 // otherwise an empty list is returned, never null.
-                if (Lv.CheckInput.IsInt(num) && Lv.CheckInput.IsInt(kindId))
+                if (Lv.CheckInput.IsInt(total) && Lv.CheckInput.IsInt(kindId))
                 {
 
                     List<string> addresses = new List<string>();
                     // Page count is the comment total divided by 30, rounded up: 61 comments give
                     // 3 pages (_0_1 to _0_3), 60 give 2, and 0 gives none.
-                    for (int i = 0; i < Math.Ceiling(double.Parse(num) / 30); i++)
+                    for (int i = 0; i < Math.Ceiling(double.Parse(total) / 30); i++)
                     {
                         addresses.Add("http://comments.zol.com.cn/" + kindId + "/" + docId + "_0_" + (i + 1).ToString() + ".html");
                     }
