@@ -17,7 +17,7 @@ namespace Editor
 		//定义会话连接方式对象
 		IHookHelper m_HookHelper = new HookHelperClass();
 		//定义空间查询几何定义接口
-		private IGeometry m_BaseGemometry;
+		private IGeometry m_BaseGeometry;
 		//声明吸附对象
 		private SnapGeometry MySnap = new SnapGeometry();
 		//当前操作的图层
@@ -151,11 +151,11 @@ namespace Editor
 		private double azimuth(IPoint p1, IPoint p2)
 		{
 			//计算指定点的X坐标差
-			double a = p2.X - p1.X;
+			double dx = p2.X - p1.X;
 			//计算指定点的Y坐标差
-			double b = p2.Y - p1.Y;
+			double dy = p2.Y - p1.Y;
 			//返回方向角为度为单位的值域范围在-180~180度之间
-			double angDeg = Math.Atan2(b, a) * 180.0 / Math.PI;
+			double angDeg = Math.Atan2(dy, dx) * 180.0 / Math.PI;
 			//如果所求结果为负数
 			if (angDeg < 0)
 			{
@@ -183,7 +183,7 @@ namespace Editor
 			// without extension, and the end with the smaller distance is moved. The polyline
 			// needs at least two points.
 			ICurve pCurve = (ICurve)pPolyline;
-			bool pBolFround;
+			bool pBolFromPoint;
 			ICurve tCurve = (ICurve)pGeometry;
 			//定义切线点接口实例化
 			IPoint pPoint = new PointClass();
@@ -220,7 +220,7 @@ namespace Editor
 				//获取线要素的前端点
 				pNearPointAct = tPointCollection.get_Point(tPointCollection.PointCount - 2);
 				//布尔条件设置
-				pBolFround = false;
+				pBolFromPoint = false;
 			}
 			else
 			{
@@ -229,7 +229,7 @@ namespace Editor
 				//获取线的端点
 				pNearPointAct = tPointCollection.get_Point(1);
 				//布尔条件设置
-				pBolFround = true;
+				pBolFromPoint = true;
 
 			}
 			//计算线的固有角点
@@ -245,8 +245,8 @@ namespace Editor
 			//计算交叉的实际点
 			pPointAct.X = pPointAct.X + dist * Math.Cos(ang1 * Math.PI / 180);
 			pPointAct.Y = pPointAct.Y + dist * Math.Sin(ang1 * Math.PI / 180);
-			// pBolFround is true when the start point was chosen as the end to move.
-			if (pBolFround)//如果有效
+			// pBolFromPoint is true when the start point was chosen as the end to move.
+			if (pBolFromPoint)//如果有效
 			{
 				pPolyline.FromPoint = pPointAct;//设置要素线的端点为实际交叉点
 			}
@@ -260,18 +260,18 @@ namespace Editor
 		/// 将线要素按照方位角延长
 		/// </summary>
 		/// <param name="pPolyline">要延长的线要素</param>
-		/// <param name="LinWindth">要延长的长度</param>
-		/// <param name="Diretion">要延长的方位角</param>
-		public void ExtendLineTo(IPolyline pPolyline, double LinWindth, bool Diretion)
+		/// <param name="LineLength">要延长的长度</param>
+		/// <param name="Direction">要延长的方位角</param>
+		public void ExtendLineTo(IPolyline pPolyline, double LineLength, bool Direction)
 		{
-			// Diretion true moves the FromPoint outward, away from the second vertex. False moves
+			// Direction true moves the FromPoint outward, away from the second vertex. False moves
 			// the ToPoint away from the second-to-last vertex. For example, a segment heading at
 			// azimuth 0 extended by 5 gains 5 on X.
 			IPoint pPoint, pNearPoint;
 			//获取点集合
 			IPointCollection tPointCollection = (IPointCollection)pPolyline;
 			int PointCount;
-			if (Diretion)//如果延长线为从起点向终点延长一个距离
+			if (Direction)//如果延长线为从起点向终点延长一个距离
 			{
 				//辅集点为直线的起点
 				pPoint = tPointCollection.get_Point(0);
@@ -289,10 +289,10 @@ namespace Editor
 			//计算固定点的方位角
 			double ang1 = azimuth(pNearPoint, pPoint);
 			//设置辅集点实际的坐标位置
-			pPoint.X = pPoint.X + LinWindth * Math.Cos(ang1 * Math.PI / 180);
-			pPoint.Y = pPoint.Y + LinWindth * Math.Sin(ang1 * Math.PI / 180);
+			pPoint.X = pPoint.X + LineLength * Math.Cos(ang1 * Math.PI / 180);
+			pPoint.Y = pPoint.Y + LineLength * Math.Sin(ang1 * Math.PI / 180);
 			//判断用户是否是延长线的附集点则进行操作
-			if (Diretion)
+			if (Direction)
 			{
 				pPolyline.FromPoint = pPoint;
 			}
@@ -320,18 +320,18 @@ namespace Editor
 			IFeature pFeature;
 			// The tool works in two clicks. The first click stores the target line, and the second
 			// click picks the line to extend to it and saves the result.
-			if (m_BaseGemometry == null)
+			if (m_BaseGeometry == null)
 			{
 				//探测点半径单元像素对应的地理像素大小单位的基础上的点要素集合
 				pFCursor = MySnap.SelectByPoint(myLayer, pPoint, MySnap.ConvertPixelsToMapUnits(m_HookHelper.ActiveView, 4));
 				//指出要探测的要素
 				pFeature = pFCursor.NextFeature();
-				// If nothing is hit, m_BaseGemometry stays null and the next click is treated as a
+				// If nothing is hit, m_BaseGeometry stays null and the next click is treated as a
 				// first click again.
 				if (pFeature != null)
 				{
 					//获取探测到的线要素的Shape副本
-					m_BaseGemometry = pFeature.ShapeCopy;
+					m_BaseGeometry = pFeature.ShapeCopy;
 				}
 			}
 			else
@@ -345,18 +345,14 @@ namespace Editor
 					//声明正确探测延长的线要素
 					IPolyline tempPolyline = (IPolyline)pFeature.Shape;
 					//[改变要素得形状][数据被添加，提示在得到修改一次的情况下保存]
-					ExtendLineTo(tempPolyline, m_BaseGemometry);
-					IPointCollection tempPointCollection = (IPointCollection)tempPolyline;
-					IPoint tempPoint = tempPointCollection.get_Point(0);
+					ExtendLineTo(tempPolyline, m_BaseGeometry);
 
 					//开始编辑会话
-					IFeatureLayer tempFtLyr;
 					IWorkspaceEdit pFWorkspaceEdit;
-					tempFtLyr = myLayer;
 					// The layer's workspace must support IWorkspaceEdit for this cast. The store
 					// is wrapped in one edit operation, and StopEditing(true) saves the change; a
 					// failed store aborts the operation and ends the session without saving.
-					pFWorkspaceEdit = (IWorkspaceEdit)((IDataset)tempFtLyr.FeatureClass).Workspace;
+					pFWorkspaceEdit = (IWorkspaceEdit)((IDataset)myLayer.FeatureClass).Workspace;
 					//启动编辑
 					pFWorkspaceEdit.StartEditing(true);
 					pFWorkspaceEdit.StartEditOperation();
@@ -376,7 +372,7 @@ namespace Editor
 					pFWorkspaceEdit.StopEditing(true);
 
 					// Clearing the target line makes the next click start a new extend.
-					m_BaseGemometry = null;
+					m_BaseGeometry = null;
 				}
 
 			}
