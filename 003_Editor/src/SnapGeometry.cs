@@ -109,7 +109,7 @@ namespace Editor
 		/// <param name="pGeometry">要探测的点</param>
 		/// <param name="Radius">半径</param>
 		/// <returns>要素集合</returns>
-		public IFeatureCursor SelectByPoint(IFeatureLayer pFeatureLayer, IPoint pGeometry, double Radius, String WhereCause)
+		public IFeatureCursor SelectByPoint(IFeatureLayer pFeatureLayer, IPoint pGeometry, double Radius, String WhereClause)
 		{
 			// The where clause and the spatial test must both hold for a feature to match.
 			ISpatialFilter pSpatialFilter = new SpatialFilterClass();
@@ -131,7 +131,7 @@ namespace Editor
 			//确定过滤条件
 			pSpatialFilter.Geometry = pSearchGeometry;
 			//定义查询语句
-			pSpatialFilter.WhereClause = WhereCause;
+			pSpatialFilter.WhereClause = WhereClause;
 			//定义别名
 			IFeatureSelection pFeatureSelection = (IFeatureSelection)pFeatureLayer;
 			//查询
@@ -151,7 +151,7 @@ namespace Editor
 		/// <param name="pGeometry">要检测的点</param>
 		/// <param name="Radius">半径</param>
 		/// <returns></returns>
-		public IFeatureCursor SelectByPoint(IFeatureClass pFeatureClass, IPoint pGeometry, double Radius, String WhereCause)
+		public IFeatureCursor SelectByPoint(IFeatureClass pFeatureClass, IPoint pGeometry, double Radius, String WhereClause)
 		{
 			// This is the class-level form of the filtered point search, so the layer selection
 			// stays unchanged.
@@ -174,7 +174,7 @@ namespace Editor
 			//确定查询的列
 			pSpatialFilter.Geometry = pSearchGeometry;
 			//定义查询语句
-			pSpatialFilter.WhereClause = WhereCause;
+			pSpatialFilter.WhereClause = WhereClause;
 			//指定查询的范围
 			IFeatureCursor pFeatureCursor = pFeatureClass.Search(pSpatialFilter, false);
 			//检索被选择的要素集合
@@ -195,7 +195,7 @@ namespace Editor
 		/// <param name="pGeometry">要检测的线</param>
 		/// <param name="Radius">半径</param>
 		/// <returns></returns>
-		public IFeatureCursor SelectByLine(IFeatureClass pFeatureClass, IPolyline pGeometry, double Radius, String WhereCause)
+		public IFeatureCursor SelectByLine(IFeatureClass pFeatureClass, IPolyline pGeometry, double Radius, String WhereClause)
 		{
 			// With a buffer, only features lying wholly inside it match. With Radius 0 or less,
 			// any feature crossing the line itself matches.
@@ -220,7 +220,7 @@ namespace Editor
 			//确定查询的列
 			pSpatialFilter.Geometry = pSearchGeometry;
 			//定义查询语句
-			pSpatialFilter.WhereClause = WhereCause;
+			pSpatialFilter.WhereClause = WhereClause;
 			//指定查询的范围
 			IFeatureCursor pFeatureCursor = pFeatureClass.Search(pSpatialFilter, false);
 			//检索被选择的要素集合
@@ -276,7 +276,7 @@ namespace Editor
 		/// <param name="pGeometry">要检测的线</param>
 		/// <param name="Radius">半径</param>
 		/// <returns></returns>
-		public IFeatureCursor SelectByLine(IFeatureLayer pFeatureLayer, IPolyline pGeometry, double Radius, String WhereCause)
+		public IFeatureCursor SelectByLine(IFeatureLayer pFeatureLayer, IPolyline pGeometry, double Radius, String WhereClause)
 		{
 			// This replaces the layer's selection with the matches and returns a cursor over that
 			// selection.
@@ -301,7 +301,7 @@ namespace Editor
 			//确定查询的列
 			pSpatialFilter.Geometry = pSearchGeometry;
 			//定义查询语句
-			pSpatialFilter.WhereClause = WhereCause;
+			pSpatialFilter.WhereClause = WhereClause;
 			//定义别名
 			IFeatureSelection pFeatureSelection = (IFeatureSelection)pFeatureLayer;
 			//查询
@@ -411,7 +411,7 @@ namespace Editor
 
 		#endregion
 
-		#region pixel sirze
+		#region pixel size
 
 		/// <summary>
 		/// 获取当前视图(IActiveView)中屏幕显示比例尺下，指定像素点距离在实际地图实际范围中的距离
@@ -485,8 +485,7 @@ namespace Editor
 			// Drawing happens only in the foreground phase, so the outline sits above map content.
 			// Polygons get a hollow fill with a 2-wide white outline, lines get the white line,
 			// and points are not drawn.
-			esriViewDrawPhase myViewDrawPhase = esriViewDrawPhase.esriViewForeground;
-			if (phase == myViewDrawPhase)
+			if (phase == esriViewDrawPhase.esriViewForeground)
 			{
 				//定义样式
 				IFillSymbol pFillSymbol = new SimpleFillSymbolClass();
@@ -510,14 +509,14 @@ namespace Editor
 					//如果查询范围为多边形
 					if (pSearchGeometry is IPolygon)
 					{
-						object pSymbol = (object)pFillSymbol;
-						// DrawShape takes the symbol by reference, so it is boxed into an object
+						object pSymbol = pFillSymbol;
+						// DrawShape takes the symbol by reference, so it is held in an object
 						// local first.
 						MoMapControl.DrawShape(pSearchGeometry, ref pSymbol);
 					}
 					else if (pSearchGeometry is IPolyline)//如果查询范围为线
 					{
-						object pSymbol = (object)pLineSymbol;
+						object pSymbol = pLineSymbol;
 						MoMapControl.DrawShape(pSearchGeometry, ref pSymbol);
 					}
 				}
