@@ -200,7 +200,7 @@ namespace App.Ui
 		private bool flag6;
 		private Dictionary<string, bool> stateMap;
 		private Dictionary<string, string> valueMap;
-		private B06DFD6C024E2EFBA03A9B152AB79882.PageLoadedHandler pageLoadedCallback;
+		private PageLoadedHandler pageLoadedCallback;
 		private bool flag7;
 		private string configText4;
 		private bool flag8;
@@ -254,28 +254,28 @@ namespace App.Ui
 		/// These private delegates are separate from the public events below. Subscribing to an
 		/// event does not assign these fields, and invoking them does not raise the events.
 		/// </summary>
-		private B06DFD6C024E2EFBA03A9B152AB79882.JobStartedHandler jobStartedCallback;
-		private B06DFD6C024E2EFBA03A9B152AB79882.JobFinishedHandler jobFinishedCallback;
-		private B06DFD6C024E2EFBA03A9B152AB79882.ErrorHandler errorCallback;
-		private B06DFD6C024E2EFBA03A9B152AB79882.ProgressHandler progressCallback;
-		private B06DFD6C024E2EFBA03A9B152AB79882.DataHandler dataCallback;
-		private B06DFD6C024E2EFBA03A9B152AB79882.StepHandler stepCallback;
-		private B06DFD6C024E2EFBA03A9B152AB79882.ResultHandler resultCallback;
-		private B06DFD6C024E2EFBA03A9B152AB79882.LogHandler logCallback;
+		private JobStartedHandler jobStartedCallback;
+		private JobFinishedHandler jobFinishedCallback;
+		private ErrorHandler errorCallback;
+		private ProgressHandler progressCallback;
+		private DataHandler dataCallback;
+		private StepHandler stepCallback;
+		private ResultHandler resultCallback;
+		private LogHandler logCallback;
 		/// <summary>
 		/// These are field-like events. Copy the delegate to a local before invoking it, so a
 		/// concurrent unsubscribe between the null check and the call cannot cause a
 		/// NullReferenceException.
 		/// </summary>
-		public event B06DFD6C024E2EFBA03A9B152AB79882.PageLoadedHandler PageLoaded;
-		public event B06DFD6C024E2EFBA03A9B152AB79882.JobStartedHandler JobStarted;
-		public event B06DFD6C024E2EFBA03A9B152AB79882.JobFinishedHandler JobFinished;
-		public event B06DFD6C024E2EFBA03A9B152AB79882.ErrorHandler ErrorRaised;
-		public event B06DFD6C024E2EFBA03A9B152AB79882.ProgressHandler ProgressChanged;
-		public event B06DFD6C024E2EFBA03A9B152AB79882.DataHandler DataReceived;
-		public event B06DFD6C024E2EFBA03A9B152AB79882.StepHandler StepChanged;
-		public event B06DFD6C024E2EFBA03A9B152AB79882.ResultHandler ResultReceived;
-		public event B06DFD6C024E2EFBA03A9B152AB79882.LogHandler StatusUpdated;
+		public event PageLoadedHandler PageLoaded;
+		public event JobStartedHandler JobStarted;
+		public event JobFinishedHandler JobFinished;
+		public event ErrorHandler ErrorRaised;
+		public event ProgressHandler ProgressChanged;
+		public event DataHandler DataReceived;
+		public event StepHandler StepChanged;
+		public event ResultHandler ResultReceived;
+		public event LogHandler StatusUpdated;
 		/// <summary>
 		/// This runs once per AppDomain, before the first use of the type. If InitializeStatics
 		/// throws, every later use of SpiderEngine fails with TypeInitializationException.

@@ -1,6 +1,6 @@
 using System;
 
-namespace B06DFD6C024E2EFBA03A9B152AB79882
+namespace App.Ui
 {
     public delegate void PageLoadedHandler(object sender, EventArgs e);
     public delegate void JobStartedHandler(object sender, EventArgs e);
