@@ -524,7 +524,7 @@ namespace App.Ui
         /// </summary>
         private void BackgroundStart(object state)
         {
-            this.O0llO0O10OOlO0Ol0lO1l0l1lOl00l011();
+            this.ResetPage();
         }
 
         /// <summary>
@@ -532,12 +532,12 @@ namespace App.Ui
         /// </summary>
         private int requestedPage;
 
-        private void O01Oll11O0101l010Ol1O0OOl11O01l1(string title, int page, bool append)
+        private void ShowPage(string title, int page, bool append)
         {
             this.requestedPage = page;
         }
 
-        private void O0llO0O10OOlO0Ol0lO1l0l1lOl00l011()
+        private void ResetPage()
         {
             this.requestedPage = 0;
         }
