@@ -43,7 +43,8 @@ namespace App.Ui
         }
 
         /// <summary>
-        /// Uses the same guard as OnSelectorNextLast, but passes LastPage as the target. Keep the guards of these two handlers in step if either one changes.
+        /// Uses the same guard as OnSelectorNextLast, but passes LastPage as the target. Keep the
+        /// guards of these two handlers in step if either one changes.
         /// </summary>
         private void OnSelectorLast(object sender, EventArgs e)
         {
