@@ -25,7 +25,7 @@ namespace App.Databases
         /// Read on every access, so it follows any change to Lv.Db.Access.HostDbPath rather than
         /// keeping an earlier value.
         /// </summary>
-        public string TableName3
+        public string TableName
         {
             get
             {

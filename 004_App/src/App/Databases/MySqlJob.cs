@@ -23,7 +23,7 @@ namespace App.Databases
         /// <summary>
         /// Public literal names; changing them affects every caller that reads these keys.
         /// </summary>
-        public string TableName4
+        public string TableName
         {
             get
             {
