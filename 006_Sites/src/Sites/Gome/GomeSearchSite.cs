@@ -7,7 +7,7 @@ using System.Web;
 using Schema;
 using EShopStats.App;
 
-namespace DataAccess
+namespace Sites.Gome
 {
     /// <summary>
     /// 国美

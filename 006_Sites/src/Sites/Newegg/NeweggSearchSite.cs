@@ -7,41 +7,46 @@ using System.Web;
 using Schema;
 using EShopStats.App;
 
-namespace Caching
+namespace Sites.Newegg
 {
-    // 亚马逊中国
-    internal class AmazonSearchSite : SiteParser
+    /// <summary>
+    /// 新蛋网上商城
+    /// </summary>
+    public class NeweggSearchSite : SiteParser
     {
         //网站管理模块定义过的属性
         #region
         public override string SiteUrl
         {
-            // Start address for this shop. The search form name below must match this page.
-            get { return "http://www.amazon.cn"; }
+            // Start address for this shop. The form and box names below are returned as they
+            // stand.
+            get { return "http://www.newegg.com.cn"; }
         }
         public override string SubmitButton
         {
-            // Contains a hyphen, so it must be matched as a literal name.
-            get { return "site-search"; }
+            get { return ""; }
         }
         public override string InputName
         {
-            get;            
+            get { return ""; }
         }
         #endregion
 
-        /// <summary>
-        /// Crawl state held by this shop's class, separate from every other shop.
-        /// </summary>
+        HttpProc httpProc;
         SiteSpider spider;
         string keyword;
         CrawlRequest request;
         string html;
         SQLite db;
-        HttpProc httpProc;
         SchemaProviderBase schemaProvider;
+        /// <summary>
+        /// Category lists keyed by a string.
+        /// </summary>
         Dictionary<string, List<string>> categories;
         List<int> pageNumbers;
+        /// <summary>
+        /// Paging state: current page, total pages and items counted.
+        /// </summary>
         int pageIndex;
         int pageCount;
         int itemCount;

@@ -7,7 +7,7 @@ using System.Web;
 using Schema;
 using EShopStats.App;
 
-namespace ErrorResources
+namespace Sites.New7
 {
     /// <summary>
     /// 七7网上商城

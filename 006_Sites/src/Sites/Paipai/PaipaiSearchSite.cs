@@ -1,26 +1,21 @@
 using System.Collections.Generic;
-using System.Text;
 using System.Threading;
 using System.Web;
+using Lv.Database;
 
-namespace Records {
+namespace Sites.Paipai {
     /// <summary>
-    /// Describes the search page used to submit a keyword: site address, form button and query
-    /// field.
+    /// Search page description for this site: address, form to submit and input field name.
     /// </summary>
-    public class TaobaoSearchSite:EShopStats.App.SiteParser {
+    public class PaipaiSearchSite:EShopStats.App.SiteParser {
         private EShopStats.App.SiteSpider spider;
         private string keyword;
         private ManualResetEvent resetEvent;
-        private Encoding encoding;
         private string content;
         private Lv.Database.SQLite db;
         private EShopStats.App.CrawlRequest request;
         private Lv.Http.HttpProc httpProc;
         private Schema.SchemaProviderBase schemaProvider;
-        /// <summary>
-        /// Results are grouped by key, each holding a list of scraped values.
-        /// </summary>
         private Dictionary<string, List<string>> results;
         private List<int> pageIndexes;
         private int pageCount;
@@ -30,24 +25,20 @@ namespace Records {
         private int finishedCount;
         public override string SiteUrl {
             get {
-                return "http://www.taobao.com";
+                return "http://www.paipai.com";
             }
         }
 
         public override string SubmitButton {
             get {
-                // Must match the button's identifier on the live page, or the submit step finds
-                // nothing to press.
-                return "search";
+                // This names a form, not a button, so submission goes through the form itself.
+                return "searchForm";
             }
         }
 
         public override string InputName {
-            get {
-                // Name of the search box field; the keyword is written into the input with this
-                // name.
-                return "q";
-            }
+            // Unlike the other sites, the input name has no fixed value here.
+            get;
         }
     }
 }

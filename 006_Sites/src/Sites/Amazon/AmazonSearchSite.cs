@@ -7,38 +7,38 @@ using System.Web;
 using Schema;
 using EShopStats.App;
 
-namespace Sessions
+namespace Sites.Amazon
 {
-    /// <summary>
-    /// 易迅网上商城
-    /// </summary>
-    public class YixunSearchSite : SiteParser
-    {        
+    // 亚马逊中国
+    internal class AmazonSearchSite : SiteParser
+    {
         //网站管理模块定义过的属性
         #region
         public override string SiteUrl
         {
-            // This address ends with a slash. The form and box names below must match this page.
-            get { return "http://www.yixun.com/"; }
+            // Start address for this shop. The search form name below must match this page.
+            get { return "http://www.amazon.cn"; }
         }
         public override string SubmitButton
         {
-            // The same name is used for both the form and the box. JdSearchSite uses this value
-            // too.
-            get { return "q_show"; }
+            // Contains a hyphen, so it must be matched as a literal name.
+            get { return "site-search"; }
         }
         public override string InputName
         {
-            get { return "q_show"; }
+            get;            
         }
         #endregion
 
-        HttpProc httpProc;
+        /// <summary>
+        /// Crawl state held by this shop's class, separate from every other shop.
+        /// </summary>
         SiteSpider spider;
         string keyword;
         CrawlRequest request;
         string html;
         SQLite db;
+        HttpProc httpProc;
         SchemaProviderBase schemaProvider;
         Dictionary<string, List<string>> categories;
         List<int> pageNumbers;

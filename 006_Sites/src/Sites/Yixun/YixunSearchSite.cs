@@ -7,28 +7,29 @@ using System.Web;
 using Schema;
 using EShopStats.App;
 
-namespace EShopStats.Models
+namespace Sites.Yixun
 {
     /// <summary>
-    /// 新蛋网上商城
+    /// 易迅网上商城
     /// </summary>
-    public class NeweggSearchSite : SiteParser
-    {
+    public class YixunSearchSite : SiteParser
+    {        
         //网站管理模块定义过的属性
         #region
         public override string SiteUrl
         {
-            // Start address for this shop. The form and box names below are returned as they
-            // stand.
-            get { return "http://www.newegg.com.cn"; }
+            // This address ends with a slash. The form and box names below must match this page.
+            get { return "http://www.yixun.com/"; }
         }
         public override string SubmitButton
         {
-            get { return ""; }
+            // The same name is used for both the form and the box. JdSearchSite uses this value
+            // too.
+            get { return "q_show"; }
         }
         public override string InputName
         {
-            get { return ""; }
+            get { return "q_show"; }
         }
         #endregion
 
@@ -39,14 +40,8 @@ namespace EShopStats.Models
         string html;
         SQLite db;
         SchemaProviderBase schemaProvider;
-        /// <summary>
-        /// Category lists keyed by a string.
-        /// </summary>
         Dictionary<string, List<string>> categories;
         List<int> pageNumbers;
-        /// <summary>
-        /// Paging state: current page, total pages and items counted.
-        /// </summary>
         int pageIndex;
         int pageCount;
         int itemCount;
