@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using Lv;
 using Lv.Database;
 using Lv.Http;
@@ -15,28 +14,21 @@ namespace Contacts
 
         string body;
 
-        /// <summary>
-        /// SpecialName marks the method for tools, but C# still treats it as an ordinary method.
-        /// </summary>
-        [SpecialName]
         public string GetSubject()
         {
             return this.subject;
         }
 
-        [SpecialName]
         public void SetSubject(string value)
         {
             this.subject = value;
         }
 
-        [SpecialName]
         public string GetBody()
         {
             return this.body;
         }
 
-        [SpecialName]
         public void SetBody(string value)
         {
             this.body = value;
@@ -44,13 +36,11 @@ namespace Contacts
 
         string sender;
 
-        [SpecialName]
         public string GetSender()
         {
             return this.sender;
         }
 
-        [SpecialName]
         public void SetSender(string value)
         {
             this.sender = value;
@@ -58,13 +48,11 @@ namespace Contacts
 
         string recipient;
 
-        [SpecialName]
         public string GetRecipient()
         {
             return this.recipient;
         }
 
-        [SpecialName]
         public void SetRecipient(string value)
         {
             this.recipient = value;
@@ -72,13 +60,11 @@ namespace Contacts
 
         string cc;
 
-        [SpecialName]
         public string GetCc()
         {
             return this.cc;
         }
 
-        [SpecialName]
         public void SetCc(string value)
         {
             this.cc = value;
@@ -86,13 +72,11 @@ namespace Contacts
 
         string bcc;
 
-        [SpecialName]
         public string GetBcc()
         {
             return this.bcc;
         }
 
-        [SpecialName]
         public void SetBcc(string value)
         {
             this.bcc = value;
@@ -107,19 +91,16 @@ namespace Contacts
         /// </summary>
         string label;
 
-        [SpecialName]
         public string GetTag()
         {
             return this.tag;
         }
 
-        [SpecialName]
         public void SetTag(string value)
         {
             this.tag = value;
         }
 
-        [SpecialName]
         public string GetLabel()
         {
             return this.label;
