@@ -92,7 +92,7 @@ namespace BaiduWeiboSources
         private sealed class BaiduWeiboRequestState
         {
             public BaiduWeiboSearchSource owner;
-            public CF778432D56D2EB74AE927A2A93F.SearchRequest request;
+            public SearchSources.SearchRequest request;
         }
 
         private sealed class BaiduWeiboResultsHolder

@@ -80,7 +80,7 @@ namespace SearchSources
 
         private sealed class SogouPageRequest
         {
-            public CF778432D56D2EB74AE927A2A93F.SearchRequest request;
+            public SearchRequest request;
             public Lv.Chinese.TextRecognition.PageType pageType;
             public Lv.Chinese.TextRecognition.CodeReturnType returnType;
         }

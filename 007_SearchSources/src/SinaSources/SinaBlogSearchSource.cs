@@ -82,7 +82,7 @@ namespace SinaSources
 
         private sealed class SinaPageRequest
         {
-            public CF778432D56D2EB74AE927A2A93F.SearchRequest request;
+            public SearchSources.SearchRequest request;
             public Lv.Chinese.TextRecognition.PageType pageType;
             public Lv.Chinese.TextRecognition.CodeReturnType returnType;
         }

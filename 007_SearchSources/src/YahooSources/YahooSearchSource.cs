@@ -90,7 +90,7 @@ namespace YahooSources
 
         private sealed class YahooPageRequest
         {
-            public CF778432D56D2EB74AE927A2A93F.SearchRequest request;
+            public SearchSources.SearchRequest request;
             public Lv.Chinese.TextRecognition.PageType pageType;
             public Lv.Chinese.TextRecognition.CodeReturnType returnType;
         }

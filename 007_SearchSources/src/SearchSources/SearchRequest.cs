@@ -1,4 +1,4 @@
-namespace CF778432D56D2EB74AE927A2A93F
+namespace SearchSources
 {
     /// <summary>
     /// One search request of a source.
