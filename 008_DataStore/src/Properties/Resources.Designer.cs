@@ -9,12 +9,12 @@ namespace Properties
 {
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [DebuggerNonUserCode]
-    internal class Resources2
+    internal class Resources
     {
         private static ResourceManager resourceMan;
         private static CultureInfo resourceCulture;
 
-        internal Resources2()
+        internal Resources()
         {
         }
 
@@ -25,7 +25,7 @@ namespace Properties
             {
                 if (resourceMan == null)
                 {
-                    resourceMan = new ResourceManager("UpdateToV8.Properties.Resources", typeof(Resources2).Assembly);
+                    resourceMan = new ResourceManager("UpdateToV8.Properties.Resources", typeof(Resources).Assembly);
                 }
                 return resourceMan;
             }
