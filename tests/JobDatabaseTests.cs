@@ -57,7 +57,7 @@ namespace Tests
             list.Add("http://site/1", JobTables.MD5("http://site/1"));
             list.Add("http://site/2", JobTables.MD5("http://site/2"));
             Assert.True(db.AddListUrls(list, new Dictionary<string, string> { { "QueueName", "q" } }));
-            Assert.True(db.AddManyCreateUrl0(new List<string> { "http://site/3" }, null));
+            Assert.True(db.AddManyCreateUrl(new List<string> { "http://site/3" }, null));
             Assert.True(db.DeletePageUrl("Url='http://site/3'"));
             Assert.False(db.UrlRepeatInPageUrl("http://site/3"));
             Assert.True(db.UrlRepeatInPageUrl("http://site/2"));

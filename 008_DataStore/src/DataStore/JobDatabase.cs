@@ -116,7 +116,7 @@ namespace DataStore
         /// <param name="UrlList"></param>
         /// <param name="NewRowFieldsValue">新行的字段和值</param>
         /// <returns>是否成功添加</returns>
-        public abstract bool AddManyCreateUrl0(List<string> UrlList, Dictionary<string, string> NewRowFieldsValue);
+        public abstract bool AddManyCreateUrl(List<string> UrlList, Dictionary<string, string> NewRowFieldsValue);
         /// <summary>
         /// SelectField picks the columns copied into NewJob; IsFilter decides whether rows are
         /// filtered during the copy.

@@ -172,7 +172,7 @@ namespace DataStore
 
         public override bool CreatePageUrl(string PageUrl)
         {
-            return AddManyCreateUrl0(new List<string> { PageUrl }, null);
+            return AddManyCreateUrl(new List<string> { PageUrl }, null);
         }
 
         public override bool CreateJobTable(JobConfig Job)
@@ -214,7 +214,7 @@ namespace DataStore
             return true;
         }
 
-        public override bool AddManyCreateUrl0(List<string> UrlList, Dictionary<string, string> NewRowFieldsValue)
+        public override bool AddManyCreateUrl(List<string> UrlList, Dictionary<string, string> NewRowFieldsValue)
         {
             foreach (string url in UrlList)
             {
@@ -261,7 +261,7 @@ namespace DataStore
             {
                 if (!UrlRepeatInPageUrl(entry.Key.ToString()))
                 {
-                    AddManyCreateUrl0(new List<string> { entry.Key.ToString() }, NewRowFieldsValue);
+                    AddManyCreateUrl(new List<string> { entry.Key.ToString() }, NewRowFieldsValue);
                 }
             }
             return true;

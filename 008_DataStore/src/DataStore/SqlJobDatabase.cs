@@ -94,7 +94,7 @@ namespace DataStore
             return Done(tables.AlterJobTable(colList, delColList));
         }
 
-        public override bool AddManyCreateUrl0(List<string> UrlList, Dictionary<string, string> NewRowFieldsValue)
+        public override bool AddManyCreateUrl(List<string> UrlList, Dictionary<string, string> NewRowFieldsValue)
         {
             return Done(tables.AddManyUrls(UrlList, NewRowFieldsValue));
         }
