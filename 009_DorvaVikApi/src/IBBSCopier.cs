@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net;
 
 using Super.Parse;
-using DorvaVik.Api;
 
 namespace DorvaVik.Api
 {
