@@ -17,7 +17,7 @@ namespace App.MainUi
 			{
 				// The note text passes through Language before it is stored; the other three
 				// fields are stored as written.
-				Note = Language.A08BE7B824CE24C37359968E0699F6E04("百贝CMS发布工具"),
+				Note = Language.Localize("百贝CMS发布工具"),
 				Url = "BBCMS.exe",
 				RetryCount = 82U,
 				Name = "http://www.vendor.example/product-info.html"

@@ -12,7 +12,7 @@ namespace App.MainUi
         /// The text as the shown language writes it: simplified Chinese as given, traditional
         /// Chinese converted.
         /// </summary>
-        public static string A08BE7B824CE24C37359968E0699F6E04(string text)
+        public static string Localize(string text)
         {
             if (TagSettings.Language == "zh-CHT")
             {
