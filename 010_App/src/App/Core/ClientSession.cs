@@ -15,7 +15,7 @@ namespace App.Core
         /// </summary>
         private const int BUF_SIZE = 4096;
         public TcpClient Connection;
-        public HttpServer2 Server;
+        public HttpServer Server;
         public StreamWriter Writer;
         Stream inputStream = null;
         bool completed;

@@ -8,7 +8,7 @@ namespace App.Core
     using System.Web;
     using System.IO;
 
-    public abstract partial class HttpServer2 : IDisposable
+    public abstract partial class HttpServer : IDisposable
     {
         private TcpListener listener;
         private Thread thread;
