@@ -187,7 +187,7 @@ namespace Tests
         [Fact]
         public void HelpBinder_BindsHelpButtonsToTheirEntries()
         {
-            File.WriteAllText(Paths.BaseDirectory2 + "HelpView.xml", "<HelpView><h url=\"job\">任务帮助</h><h url=\"\">none</h><h url=\"job\">again</h></HelpView>");
+            File.WriteAllText(Paths.BasePath + "HelpView.xml", "<HelpView><h url=\"job\">任务帮助</h><h url=\"\">none</h><h url=\"job\">again</h></HelpView>");
             Form form = new Form();
             Panel panel = new Panel();
             Lv.UI.Help help = new Lv.UI.Help();
@@ -218,7 +218,7 @@ namespace Tests
         [Fact]
         public void Settings_AreSavedOnTheFirstRunAndKeepTheirValue()
         {
-            File.Delete(Paths.BaseDirectory2 + "First.xml");
+            File.Delete(Paths.BasePath + "First.xml");
             Assert.True(XmlSettings.IsFirstRun);
 
             AppState.Configurator.Apply(true);
@@ -227,12 +227,12 @@ namespace Tests
             XmlSettings.Instance.SaveSettings();
 
             System.Xml.XmlDocument saved = new System.Xml.XmlDocument();
-            saved.Load(Paths.BaseDirectory2 + "First.xml");
+            saved.Load(Paths.BasePath + "First.xml");
             Assert.True(saved.DocumentElement.HasAttribute("IsMinsizeByClose"));
 
             XmlSettings.Instance.IsMinsizeByClose = false;
             XmlSettings.Instance.SaveSettings();
-            saved.Load(Paths.BaseDirectory2 + "First.xml");
+            saved.Load(Paths.BasePath + "First.xml");
             Assert.False(saved.DocumentElement.HasAttribute("IsMinsizeByClose"));
         }
     }

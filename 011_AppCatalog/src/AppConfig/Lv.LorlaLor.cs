@@ -48,7 +48,7 @@ namespace AppConfig
 			{
 				if (HelpBinder.helpEntries == null)
 				{
-					string path = Paths.BaseDirectory2 + "HelpView.xml";
+					string path = Paths.BasePath + "HelpView.xml";
 					string linkText = "更多帮助请点击这里";
 					// Read only on the first load; a later change does not alter the stored link
 					// text.

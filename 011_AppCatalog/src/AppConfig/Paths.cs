@@ -16,14 +16,10 @@ namespace AppConfig
         public static string RootPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + S;
 
         /// <summary>
-        /// The shipped configuration files (Configuration\), among them the clean copy of config.db3.
+        /// The configuration files (Configuration\): the clean copy of config.db3, and those the
+        /// program reads and writes, HelpView.xml and First.xml.
         /// </summary>
         public static string BasePath = RootPath + "Configuration" + S;
-
-        /// <summary>
-        /// The configuration files the program reads and writes: HelpView.xml, First.xml.
-        /// </summary>
-        public static string BaseDirectory2 = BasePath;
 
         /// <summary>
         /// The writable folder holding the live config.db3; created on first use.

@@ -19,7 +19,7 @@ namespace AppConfig
 		{
 			Instance = new XmlSettings();
 			document = new XmlDocument();
-			filePath = Paths.BaseDirectory2 + "First.xml";
+			filePath = Paths.BasePath + "First.xml";
 			if (System.IO.File.Exists(filePath))
 			{
 				try
