@@ -86,10 +86,7 @@ namespace AppConfig
 						}
 					}
 				}
-				{
-					System.Collections.Generic.Dictionary<string, HelpEntry> entries = HelpBinder.helpEntries;
-					return entries;
-				}
+				return HelpBinder.helpEntries;
 			}
 		}
 		
@@ -170,10 +167,10 @@ namespace AppConfig
 			// NT-based systems use the Unicode entry point; others use the ANSI one.
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
 			{
-				HtmlHelp.HtmlHelpW(HtmlHelp.GetDesktopWindow(), path, 0, 0);
+				HtmlHelp.HtmlHelpW(HtmlHelp.GetDesktopWindow(), path, DisplayDefault, 0);
 				return;
 			}
-			HtmlHelp.HtmlHelpA(HtmlHelp.GetDesktopWindow(), path, 0, 0);
+			HtmlHelp.HtmlHelpA(HtmlHelp.GetDesktopWindow(), path, DisplayDefault, 0);
 		}
 	}
 }
