@@ -200,17 +200,17 @@ namespace LorlaLor.Table
 		{
 			try
 			{
-				string text = "insert into database(databasename,databasetype,databaseprefix,linkstr,xmldata,modifyon,databasemodule) values('" + SqlText(this.name) + "'," + SqlNumber(this.type) + ",'" + SqlText(this.prefix) + "','" + SqlText(this.linkStr) + "','" + SqlText(this.xmlData) + "','" + SqlText(this.modifyOn) + "','" + SqlText(this.databaseModule) + "')";
-				int num = this.db.ExeSqlIdentity(text);
+				string sql = "insert into database(databasename,databasetype,databaseprefix,linkstr,xmldata,modifyon,databasemodule) values('" + SqlText(this.name) + "'," + SqlNumber(this.type) + ",'" + SqlText(this.prefix) + "','" + SqlText(this.linkStr) + "','" + SqlText(this.xmlData) + "','" + SqlText(this.modifyOn) + "','" + SqlText(this.databaseModule) + "')";
+				int newId = this.db.ExeSqlIdentity(sql);
 				this.db.Close();
 				// An identity of zero or less counts as failure, and the SQL text is kept in
 				// LastError.
-				if (num > 0)
+				if (newId > 0)
 				{
-					this.id = num.ToString();
+					this.id = newId.ToString();
 					return true;
 				}
-				this.lastError = "failed,sql is " + text;
+				this.lastError = "failed,sql is " + sql;
 				return false;
 			}
 			catch (System.Exception ex)
@@ -230,8 +230,8 @@ namespace LorlaLor.Table
 			{
 				if (!string.IsNullOrEmpty(this.id))
 				{
-					string text = "update database set databasename='" + SqlText(this.name) + "',databasetype=" + SqlNumber(this.type) + ",databaseprefix='" + SqlText(this.prefix) + "',linkstr='" + SqlText(this.linkStr) + "',xmldata='" + SqlText(this.xmlData) + "',modifyon='" + SqlText(this.modifyOn) + "',databasemodule='" + SqlText(this.databaseModule) + "' where databaseid=" + SqlNumber(this.id);
-					if (this.db.ExeSql(text) > 0)
+					string sql = "update database set databasename='" + SqlText(this.name) + "',databasetype=" + SqlNumber(this.type) + ",databaseprefix='" + SqlText(this.prefix) + "',linkstr='" + SqlText(this.linkStr) + "',xmldata='" + SqlText(this.xmlData) + "',modifyon='" + SqlText(this.modifyOn) + "',databasemodule='" + SqlText(this.databaseModule) + "' where databaseid=" + SqlNumber(this.id);
+					if (this.db.ExeSql(sql) > 0)
 					{
 						return true;
 					}
