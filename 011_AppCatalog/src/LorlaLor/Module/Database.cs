@@ -19,7 +19,7 @@ namespace LorlaLor.Module
 
         #region 事件
         public event CronStatusChangedHandler MessageLogged;
-        private IDatabase lelDB = null;
+        private IDatabase pluginDatabase = null;
         private string errStr = "";
         private string[] Sqls = null;
         private DBOperator dbOperator = null;
@@ -115,7 +115,7 @@ namespace LorlaLor.Module
                 bool IsUpRel = false;
                 for (int j = i + 1; j < ModuleFile.Tables.Count; j++)
                 {
-                    if (Sqls[j].ToString().ToLower().IndexOf(("[文章编号:" + ModuleFile.Tables[i] + "]").ToLower()) > -1)
+                    if (Sqls[j].ToLower().IndexOf(("[文章编号:" + ModuleFile.Tables[i] + "]").ToLower()) > -1)
                     {
                         IsUpRel = true;
                     }
@@ -136,14 +136,14 @@ namespace LorlaLor.Module
             try
             {
                 if (!string.IsNullOrEmpty(ModuleFile.PluginFile))
-                    lelDB = RemoteDatabases.CreateDB(AppConfig.Paths.DLLDir + ModuleFile.PluginFile);
-                if (lelDB != null)
+                    pluginDatabase = RemoteDatabases.CreateDB(AppConfig.Paths.DLLDir + ModuleFile.PluginFile);
+                if (pluginDatabase != null)
                 {
-                    lelDB.ConnectStr = dbOperator.Connection.ConnectionString;
-                    lelDB.DatabasePrefix = _db.Prefix;
-                    lelDB.DatabaseType = ModuleFile.DatabaseType;
-                    lelDB.ModuleData = ModuleFile.Sql;
-                    return lelDB.Import(dic, ref errStr);
+                    pluginDatabase.ConnectStr = dbOperator.Connection.ConnectionString;
+                    pluginDatabase.DatabasePrefix = _db.Prefix;
+                    pluginDatabase.DatabaseType = ModuleFile.DatabaseType;
+                    pluginDatabase.ModuleData = ModuleFile.Sql;
+                    return pluginDatabase.Import(dic, ref errStr);
                 }
                 dbOperator.Open(); //打开数据库
                 if (dbOperator.Connection.State != ConnectionState.Open)
