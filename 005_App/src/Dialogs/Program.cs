@@ -44,9 +44,9 @@ namespace App.Dialogs
                 //清理垃圾文件(100个以上)
 
                 string dllCachePath = AppDomain.CurrentDomain.BaseDirectory + "System\\DllCache";
-                if (System.IO.Directory.Exists(dllCachePath))
+                if (Directory.Exists(dllCachePath))
                 {
-                    string[] cachedFiles = System.IO.Directory.GetFiles(dllCachePath);
+                    string[] cachedFiles = Directory.GetFiles(dllCachePath);
                     // The folder is emptied only when it holds more than 100 files; at 100 or
                     // fewer nothing is deleted.
                     if (cachedFiles.Length > 100)
@@ -57,7 +57,7 @@ namespace App.Dialogs
                             // and startup still go ahead.
                             try
                             {
-                                System.IO.File.Delete(cachedFile);
+                                File.Delete(cachedFile);
                             }
                             catch
                             {
@@ -93,7 +93,7 @@ namespace App.Dialogs
                 Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
 
 
-                AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(OnUnhandledException);
+                AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
                 AppDomain.CurrentDomain.SetData("vrf", "free");
 
                 string dataConfigPath = AppConfig.Paths.DataPath + "config.db3";
