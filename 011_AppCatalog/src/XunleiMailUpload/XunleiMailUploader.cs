@@ -61,7 +61,7 @@ namespace XunleiMailUpload
         /// <summary>
         /// Sent both as the version parameter and inside the signed string.
         /// </summary>
-        private string mUploadTimeMd5 = "1.0";
+        private string mVersion = "1.0";
 
         #endregion
 
@@ -103,13 +103,13 @@ namespace XunleiMailUpload
             // The signature hashes, in this exact order, token, salt, time, random letters, IP,
             // version and user id, then hashes the lowercase hex result a second time. Any change
             // to the order or to a value must match what the service expects.
-            md5_key = MD5(MD5(this.AddressToken + this.AddressSalt + mTimeNow + mRandomString + mIp + mUploadTimeMd5 + this.AddressUserID));
+            md5_key = MD5(MD5(this.AddressToken + this.AddressSalt + mTimeNow + mRandomString + mIp + mVersion + this.AddressUserID));
 
             string Address = @"http://kuai.xunlei.com/webfilemail_interface?action=webfilemail_upload_check&recver_email=&msg=&isfujiantong=1&cachetime=1362124285393&app_id={0}&host={1}&time={2}&rand={3}&client_ip={4}&version={5}&md5_key={6}&files={8},{7}";
 
             // Note that {8} comes before {7}, so files is sent as "name,length". The file name is
             // URL-encoded before it is inserted.
-            Address = String.Format(Address, this.AddressToken, this.AddressSalt, mTimeNow, mRandomString, mIp, mUploadTimeMd5, md5_key, FileLength, System.Web.HttpUtility.UrlEncode(FileName, System.Text.Encoding.UTF8));
+            Address = String.Format(Address, this.AddressToken, this.AddressSalt, mTimeNow, mRandomString, mIp, mVersion, md5_key, FileLength, System.Web.HttpUtility.UrlEncode(FileName, System.Text.Encoding.UTF8));
 
             return Address;
         }
@@ -162,20 +162,20 @@ namespace XunleiMailUpload
                 Forms.Add(mBytes.CreateFieldData("uid", this.AddressToken));
 
                 System.IO.FileStream fs = new System.IO.FileStream(AppPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-                byte[] bk;
+                byte[] fileBytes;
                 try
                 {
                     // The whole file is read into memory. Files larger than int.MaxValue bytes make
                     // Convert.ToInt32 throw.
-                    bk = new byte[fs.Length];
-                    fs.Read(bk, 0, Convert.ToInt32(fs.Length));
+                    fileBytes = new byte[fs.Length];
+                    fs.Read(fileBytes, 0, Convert.ToInt32(fs.Length));
                 }
                 finally
                 {
                     fs.Close();
                 }
 
-                Forms.Add(mBytes.CreateFieldData("Filedata", FileName, bk));
+                Forms.Add(mBytes.CreateFieldData("Filedata", FileName, fileBytes));
                 Forms.Add(mBytes.CreateFieldData("Upload", "Submit Query"));
 
                 mHttp.BinaryData = mBytes.JoinBytes(Forms);
@@ -211,8 +211,7 @@ namespace XunleiMailUpload
             re = new System.Text.RegularExpressions.Regex(@"((25[0-5]|2[0-4]\d|1\d\d|[1-9]\d|\d)\.){3}(25[0-5]|2[0-4]\d|1\d\d|[1-9]\d|[1-9])", System.Text.RegularExpressions.RegexOptions.None);
             System.Text.RegularExpressions.Match m = re.Match(mHttp.ResHtml);
 
-            string ip = m.Groups[0].Value;
-            return ip;
+            return m.Groups[0].Value;
         }
 
         /// <summary>
@@ -223,8 +222,7 @@ namespace XunleiMailUpload
         {
             TimeSpan TimeSpan = DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0);
             // Convert.ToInt64 rounds to the nearest second, so 1.6 seconds becomes "2".
-            string TimeNow = Convert.ToInt64(TimeSpan.TotalSeconds).ToString();
-            return TimeNow;
+            return Convert.ToInt64(TimeSpan.TotalSeconds).ToString();
         }
 
         /// <summary>
@@ -240,8 +238,7 @@ namespace XunleiMailUpload
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
             foreach (byte b in result)
                 sb.Append(b.ToString("x2").ToLower());
-            string str = sb.ToString();
-            return str;
+            return sb.ToString();
         }
 
         /// <summary>
