@@ -64,19 +64,19 @@ namespace Uploading
 
 			httpProc.BinaryData = createBytes.JoinBytes(list);
 			httpProc.Proc();
-			string str;
+			string result;
 			// Success is judged only by "url" appearing anywhere in the response body.
 			if (httpProc.ResHtml.Contains("url"))
 			{
 				// Takes the text between url:' and the next ', in the response.
-				str = Lv.Text.GetInsideStr(httpProc.ResHtml, "url:'", "',");
+				result = Lv.Text.GetInsideStr(httpProc.ResHtml, "url:'", "',");
 			}
 			else
 			{
-				str = "上传文件失败!";
+				result = "上传文件失败!";
 			}
 
-			return str;
+			return result;
 		}
 
 		private string userId;
