@@ -21,7 +21,7 @@ namespace KuaiPan.Client
     public class KuaiPanClient
     {
         /// <summary>
-        /// Substituted as {0} into the API URLs, which is why the callers below pass the literal 1.
+        /// Substituted as {0} into the API URLs.
         /// </summary>
         public const int ApiVersion = 1;
         public const string RequestTokenUrl = "https://openapi.kuaipan.cn/open/requestToken";
@@ -154,16 +154,14 @@ namespace KuaiPan.Client
         {
             RequestBuilder Auth = new RequestBuilder(this);
             Auth.OAUTH_URL = url;
-            string WithsignUrl = Auth.GetFullUrl();
-            return WithsignUrl;
+            return Auth.GetFullUrl();
         }
         private string GetWithsignUrl(string url, SortedDictionary<object, object> param)
         {
             RequestBuilder Auth = new RequestBuilder(this);
             Auth.OAUTH_URL = url;
             Auth.OAUTH_PARAM = param;
-            string WithsignUrl = Auth.GetFullUrl();
-            return WithsignUrl;
+            return Auth.GetFullUrl();
         }
         /// <summary>
         /// 发送下载数据请求
@@ -191,7 +189,7 @@ namespace KuaiPan.Client
         /// <returns></returns>
         public bool FetchAccountInfo()
         {
-            String url = GetWithsignUrl(String.Format(AccountInfoUrl, 1));
+            String url = GetWithsignUrl(String.Format(AccountInfoUrl, ApiVersion));
             String StrJson = getHttpData(url);
             if (StrJson == null)
                 return false;
@@ -216,7 +214,7 @@ namespace KuaiPan.Client
         {
             // The content host can vary, so it is asked for before each upload instead of being
             // fixed.
-            String url = GetWithsignUrl(String.Format(UploadLocateUrl, 1));
+            String url = GetWithsignUrl(String.Format(UploadLocateUrl, ApiVersion));
             String StrJson = getHttpData(url);
             if (StrJson == null)
                 return null;
@@ -237,7 +235,7 @@ namespace KuaiPan.Client
         {
             HttpProc H = new HttpProc();
             H.Encoding = Encoding.UTF8;
-            // This is only the host from GetUploadLocate; line 224 replaces it with the signed
+            // This is only the host from GetUploadLocate; it is replaced below with the signed
             // upload URL built on that host.
             H.Address = GetUploadLocate();
 
@@ -253,7 +251,7 @@ namespace KuaiPan.Client
             // FileName is placed directly under the app folder; GetShareLink must receive the same
             // "/" + FileName path.
             dicParam.Add("path", "/" + FileName);//文件绝对路径
-            H.Address = GetWithsignUrl(String.Format(UploadFileUrl, 1, H.Address), dicParam);
+            H.Address = GetWithsignUrl(String.Format(UploadFileUrl, ApiVersion, H.Address), dicParam);
             //截取文件大小和名称
             FileStream file = new FileStream(fullName, FileMode.Open, FileAccess.Read, FileShare.Read);
             byte[] buffer;
@@ -278,7 +276,7 @@ namespace KuaiPan.Client
             // code.
             if (H.ResHtml.Contains("file_id"))
             {
-                return GetShareLink("/" + FileName); ;
+                return GetShareLink("/" + FileName);
             }
             // On failure this returns message text, not null, so callers cannot tell it apart from
             // a link by type.
@@ -289,7 +287,7 @@ namespace KuaiPan.Client
             string RootDir = "app_folder";
             // Leading and trailing slashes are trimmed and "/" is kept unescaped, so "/a b.txt"
             // becomes the path segment for a b.txt under app_folder.
-            String url = GetWithsignUrl(String.Format(SharesUrl, 1, RootDir, RequestBuilder.UrlEncode(RemoteFile.Trim('/'), "/")));
+            String url = GetWithsignUrl(String.Format(SharesUrl, ApiVersion, RootDir, RequestBuilder.UrlEncode(RemoteFile.Trim('/'), "/")));
             String StrJson = getHttpData(url);
             if (StrJson == null)
                 return null;
