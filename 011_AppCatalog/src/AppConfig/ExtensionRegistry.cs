@@ -85,8 +85,7 @@ namespace AppConfig
                 try
                 {
                     // For key "Foo" this gives <LsPubVarExtDllDir>Foo\Foo.dll.
-                    string[] stringArray = {Paths.LsPubVarExtDllDir, pair.Key, "\\", pair.Key, ".dll" };
-                    string originalExtDllFile = string.Concat(stringArray);
+                    string originalExtDllFile = Paths.LsPubVarExtDllDir + pair.Key + "\\" + pair.Key + ".dll";
                     // The cache file is named by the MD5 of the file's contents, so a changed
                     // library gets a new cache file.
                     string extDllFile = Paths.MyPubVarExtCacheDir + Crypt.MD5File(originalExtDllFile) + ".dll";
@@ -354,29 +353,29 @@ namespace AppConfig
 
         /// <summary>
         /// Overwrites the record with the same VerDllName under its key (the app's English name),
-        /// or adds the record under job.VerDllName; null is ignored.
+        /// or adds the record under info.VerDllName; null is ignored.
         /// </summary>
-        static public void SaveAppInfo(AppInfo job)
+        static public void SaveAppInfo(AppInfo info)
         {
-            if (job != null)
+            if (info != null)
             {
                 lock (infoLock)
                 {
-                    string key = job.VerDllName;
+                    string key = info.VerDllName;
                     foreach (KeyValuePair<string, AppInfo> pair in ExtensionRegistry.AppInfos)
                     {
-                        if (pair.Value.VerDllName == job.VerDllName)
+                        if (pair.Value.VerDllName == info.VerDllName)
                         {
                             key = pair.Key;
                         }
                     }
                     if (ExtensionRegistry.AppInfos.ContainsKey(key))
                     {
-                        ExtensionRegistry.AppInfos[key] = job;
+                        ExtensionRegistry.AppInfos[key] = info;
                     }
                     else
                     {
-                        ExtensionRegistry.AppInfos.Add(key, job);
+                        ExtensionRegistry.AppInfos.Add(key, info);
                     }
                 }
 
