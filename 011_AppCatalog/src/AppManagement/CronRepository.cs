@@ -54,9 +54,7 @@ namespace AppManagement
             long.TryParse(cronId, out id);
             string sql = "update Cron set [CronName]='" + Lv.Text.accessAddSlash(name) + "' where [CronId]=" + id;
             // Returns whatever message ExeQuery gives back for the update.
-            string msg = Globals.DbOperator.ExeQuery(sql);
-
-            return msg;
+            return Globals.DbOperator.ExeQuery(sql);
         }
 
         public static int DeleteCron(string name)
@@ -64,9 +62,7 @@ namespace AppManagement
             // Matches by name, so every row with this CronName is removed; the return value is the
             // number of rows deleted.
             string sql = "delete from Cron where [CronName]='" + Lv.Text.accessAddSlash(name) + "';";
-            int count = Globals.DbOperator.ExeSql(sql);
-
-            return count;
+            return Globals.DbOperator.ExeSql(sql);
         }
 
         public static int InsertCron(string name, string no)
@@ -74,9 +70,7 @@ namespace AppManagement
             //添加一个爬虫
             string sql = "insert into Cron (CronName,CronOrder,ModifyOn,Enable) values('" + Lv.Text.accessAddSlash(name) + "'," + Globals.DbOperator.Marker(0) + ",'" + DateTime.Now.ToString("yyyyMMddHHmmss") + "',1);";
             // Returns the identity value assigned to the new row.
-            int id = Globals.DbOperator.ExeSqlIdentity(sql, no);
-
-            return id;
+            return Globals.DbOperator.ExeSqlIdentity(sql, no);
         }
 
         public static string SetCronEnabled(string name, bool enable)
@@ -85,9 +79,7 @@ namespace AppManagement
             // Enable is stored as 1 or 0, matching the "1" test in GetCronEnabledMap; every row
             // with this name is changed.
             string sql = "update Cron set [Enable]=" + enbl + " where [CronName]='" + Lv.Text.accessAddSlash(name) + "';";
-            string msg = Globals.DbOperator.ExeQuery(sql);
-
-            return msg;
+            return Globals.DbOperator.ExeQuery(sql);
         }
     }
 }

@@ -9,15 +9,12 @@ namespace Helpers
 		/// </summary>
 		public static string EmptyText(string value)
 		{
-			string result = string.Empty;
-			return result;
+			return string.Empty;
 		}
 
 		public static Dictionary<string, string> CreateDictionary()
 		{
-			Dictionary<string, string>
-				result = new Dictionary<string, string>();
-			return result;
+			return new Dictionary<string, string>();
 		}
 
 		/// <summary>
@@ -28,8 +25,7 @@ namespace Helpers
 			Lv.KeyedList list = new Lv.KeyedList();
 			LorlaLor.Table.WebPost.FillPostList(list);
 
-			Dictionary<string, string> result = new Dictionary<string, string>();
-			return result;
+			return new Dictionary<string, string>();
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace Helpers
 {
 	public class RunJobMain
 	{
-		private Super.Parse.SuperJob superJob1;
+		private Super.Parse.SuperJob superJob;
 
 		private Super.Parse.RunJob runJob;
 
@@ -18,8 +18,7 @@ namespace Helpers
 		/// </summary>
 		public static Form CreateSuperJobForm(XmlElement ParseItemJob)
 		{
-			Super.SuperJob job = new Super.SuperJob(new Super.Parse.SuperJob(ParseItemJob), new List<string>());
-			return job;
+			return new Super.SuperJob(new Super.Parse.SuperJob(ParseItemJob), new List<string>());
 		}
 
 
@@ -28,9 +27,7 @@ namespace Helpers
 		/// </summary>
 		public static Form CreateDefaultSuperJobForm()
 		{
-			Super.Parse.SuperJob superJob = new Super.Parse.SuperJob(0);
-			Super.SuperJob job = new Super.SuperJob(superJob, new List<string>());
-			return job;
+			return new Super.SuperJob(new Super.Parse.SuperJob(0), new List<string>());
 		}
 
 		public RunJobMain(XmlElement parseItemJob, HttpWebRequest request)
