@@ -20,7 +20,7 @@ namespace AppConfig
 			Instance = new XmlSettings();
 			document = new XmlDocument();
 			filePath = Paths.BasePath + "First.xml";
-			if (System.IO.File.Exists(filePath))
+			if (File.Exists(filePath))
 			{
 				try
 				{
@@ -40,10 +40,8 @@ namespace AppConfig
 			}
 			else
 			{
-				XmlDeclaration newChild = document.CreateXmlDeclaration("1.0", "utf-8", null);
-				document.AppendChild(newChild);
-				XmlElement newChild2 = document.CreateElement("root");
-				document.AppendChild(newChild2);
+				document.AppendChild(document.CreateXmlDeclaration("1.0", "utf-8", null));
+				document.AppendChild(document.CreateElement("root"));
 			}
 		}
 
@@ -54,7 +52,7 @@ namespace AppConfig
 		{
 			get
 			{
-				return !System.IO.File.Exists(filePath);
+				return !File.Exists(filePath);
 			}
 		}
 
