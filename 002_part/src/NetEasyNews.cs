@@ -57,7 +57,6 @@ namespace 网易新闻
             if (html.Contains("replyCount = "))//这个是新闻主页面
             {
                 string replyCount = getInside(html, "replyCount = ", ",");
-                string totalCount = getInside(html, "totalCount = ", ",");
                 string threadId = getInside(html, "threadId = \"", "\"");
                 string boardId = getInside(html, "boardId = \"", "\"");
                 string tieChannel = getInside(html, "tieChannel = \"", "\"");
